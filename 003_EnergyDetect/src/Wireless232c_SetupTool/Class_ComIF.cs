@@ -109,6 +109,7 @@ namespace Wireless232c_SetupTool
             }
             catch (System.Exception)
             {
+                m_ComPort = null;
                 return -1;
             }
             ReadFlash();

@@ -1,0 +1,130 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using System.Windows.Forms;
+using Wireless232c_SetupTool;
+using Xunit;
+
+namespace RFIO.Tests.EnergyDetect
+{
+    /// <summary>The energy-detect view as EnergyDetect's Form1 hosts it, against the device stand-in.</summary>
+    public class EnergyDetectTests
+    {
+        private static FormEnergyDetect ShowView(out global::EnergyDetect.Form1 main)
+        {
+            main = new global::EnergyDetect.Form1();
+            main.Show();
+            Ui.WaitFor(() => false, 200);
+            return (FormEnergyDetect)Ui.Find<Panel>(main, "p_ED").Controls.Cast<Control>().Single();
+        }
+
+        private static void Open(FormEnergyDetect view, string port)
+        {
+            Ui.Find<ComboBox>(view, "cb_Port").Text = port;
+            Ui.Find<Button>(view, "b_Open").PerformClick();
+        }
+
+        [Fact]
+        public void ScanListsTheEnergyOfEachRotaryChannel()
+        {
+            // Radio channel = rotary channel + 24 in CS mode 0; the stand-in reports its own value per channel.
+            using (RfDeviceProcess device = new RfDeviceProcess("--energy", "24=11,25=22,33=90,39=99"))
+            {
+                Ui.Run(() =>
+                {
+                    global::EnergyDetect.Form1 main;
+                    FormEnergyDetect view = ShowView(out main);
+                    Open(view, device.PortPath);
+                    Assert.Equal("H001", Ui.Find<Label>(view, "l_Type").Text);
+
+                    Ui.Find<Button>(view, "b_Start").PerformClick();
+
+                    ListView list = Ui.Find<ListView>(view, "lv_ED");
+                    string[] rows = list.Items.Cast<ListViewItem>().Select(i => i.SubItems[0].Text + "=" + i.SubItems[1].Text).ToArray();
+                    Assert.Equal(new[] { "0=11", "1=22", "2=0", "3=0", "4=0", "5=0", "6=0", "7=0", "8=0", "9=90",
+                        "A=0", "B=0", "C=0", "D=0", "E=0", "F=99" }, rows);
+                    main.Close();
+                });
+                Assert.Contains("settings 03 27 07 05", device.Output);
+            }
+        }
+
+        [Fact]
+        public void StopEndsTheScanAndClosingReleasesThePort()
+        {
+            using (RfDeviceProcess device = new RfDeviceProcess())
+            {
+                Ui.Run(() =>
+                {
+                    global::EnergyDetect.Form1 main;
+                    FormEnergyDetect view = ShowView(out main);
+                    Open(view, device.PortPath);
+                    Button start = Ui.Find<Button>(view, "b_Start");
+                    ListView list = Ui.Find<ListView>(view, "lv_ED");
+                    System.Windows.Forms.Timer stop = new System.Windows.Forms.Timer { Interval = 50 };
+                    stop.Tick += (s, e) => { if (list.Items.Count == 2) { stop.Stop(); start.PerformClick(); } };
+                    stop.Start();
+
+                    start.PerformClick();
+
+                    Assert.InRange(list.Items.Count, 2, 3);
+                    Assert.Equal("測定開始", start.Text);
+                    Class_ComIF com = (Class_ComIF)typeof(global::EnergyDetect.Form1)
+                        .GetField("ComIF_Main", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(main);
+                    Assert.Equal(1, com.m_PortOpen);
+                    main.Close();
+                    Assert.Equal(0, com.m_PortOpen);
+                });
+            }
+        }
+
+        [Fact]
+        public void OpenWithoutAUsableModuleAllowsNoScan()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), "ed-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(folder);
+            // A port with nothing behind it: the 0x7D probe gets no reply.
+            Process silent = Process.Start(new ProcessStartInfo("socat",
+                "pty,raw,echo=0,link=" + folder + "/COM8 pty,raw,echo=0,link=" + folder + "/peer") { UseShellExecute = false });
+            try
+            {
+                using (RfDeviceProcess unknownModel = new RfDeviceProcess("--model", "3"))
+                {
+                    Ui.WaitFor(() => File.Exists(folder + "/COM8"));
+                    Ui.Run(() =>
+                    {
+                        global::EnergyDetect.Form1 main;
+                        FormEnergyDetect view = ShowView(out main);
+                        Button start = Ui.Find<Button>(view, "b_Start");
+                        Label type = Ui.Find<Label>(view, "l_Type");
+                        Button open = Ui.Find<Button>(view, "b_Open");
+                        using (Ui.Answerer answers = Ui.Answer(f => { f.DialogResult = DialogResult.OK; return true; }))
+                        {
+                            Open(view, folder + "/NOPORT");
+                            Assert.Equal(new[] { "メッセージ: " + folder + "/NOPORT を開けませんでした。" }, answers.Messages);
+                            Assert.Equal("接続", open.Text);
+
+                            Open(view, folder + "/COM8");
+                            Assert.Equal("未検出", type.Text);
+                            Assert.False(start.Enabled);
+                            open.PerformClick();
+
+                            Open(view, unknownModel.PortPath);
+                            Assert.Equal("メッセージ: 3 に該当する型式番号は、ありません。", answers.Messages.Last());
+                            Assert.Equal("未検出", type.Text);
+                            Assert.False(start.Enabled);
+                        }
+                        main.Close();
+                    });
+                }
+            }
+            finally
+            {
+                silent.Kill();
+                Directory.Delete(folder, true);
+            }
+        }
+    }
+}
