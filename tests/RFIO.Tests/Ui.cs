@@ -15,10 +15,27 @@ namespace RFIO.Tests
     /// </summary>
     public static class Ui
     {
+        // Mono's WinForms serves MDI windows only on the first thread that used it: every test body
+        // runs on this one STA thread.
+        private static readonly System.Collections.Concurrent.BlockingCollection<Action> s_Bodies =
+            new System.Collections.Concurrent.BlockingCollection<Action>();
+        private static Thread s_Thread;
+
         public static void Run(Action body, int timeoutMs = 180000)
         {
             Exception error = null;
-            Thread thread = new Thread(() =>
+            ManualResetEvent done = new ManualResetEvent(false);
+            lock (s_Bodies)
+            {
+                if (s_Thread == null)
+                {
+                    s_Thread = new Thread(() => { foreach (Action b in s_Bodies.GetConsumingEnumerable()) b(); });
+                    s_Thread.SetApartmentState(ApartmentState.STA);
+                    s_Thread.IsBackground = true;
+                    s_Thread.Start();
+                }
+            }
+            s_Bodies.Add(() =>
             {
                 try
                 {
@@ -34,11 +51,10 @@ namespace RFIO.Tests
                     {
                         form.Dispose();
                     }
+                    done.Set();
                 }
             });
-            thread.SetApartmentState(ApartmentState.STA);
-            thread.Start();
-            if (!thread.Join(timeoutMs))
+            if (!done.WaitOne(timeoutMs))
             {
                 throw new TimeoutException("UI thread still running after " + timeoutMs + " ms");
             }
