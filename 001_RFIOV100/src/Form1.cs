@@ -173,7 +173,7 @@ namespace RFIO_V100
                 timer1.Interval = 20;
                 timer1.Enabled = true;
 
-                uint fileno = 0;
+                int fileno = 0;
 
                 // UseFileHistory2 is indexed at entry 0, so history lookup must have at least one
                 // entry or Load falls into the catch.

@@ -233,7 +233,7 @@ namespace RFIO_V100.Forms
         {
             try
             {
-                int UseFil;
+                string UseFil;
                 if (_Flag == 0)
                 {
                     UseFil = Program.cSystemFile.UseDataDirectory1;
