@@ -672,9 +672,8 @@ namespace RFIO_V100
 
         private void 階層１ToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            TreeNode tn = m_TN;
-            // The loop runs once per child of m_TN but walks m_TN and its siblings. Collapsing a
-            // root is cancelled by BeforeCollapse, so the roots themselves stay open.
+            TreeNode tn = m_TN.FirstNode;
+            // The loop collapses each child of m_TN, so the tree shows m_TN and its children only.
             int nodeCount = m_TN.GetNodeCount(false);
 
 

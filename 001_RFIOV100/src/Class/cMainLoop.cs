@@ -529,13 +529,13 @@ namespace RFIO_V100.Class
                     try
                     {
                         // All edits go to the working copy, and the chosen file is only its
-                        // source. The copy overwrites any previous working file. If it fails, key
-                        // 90001 is queued, which takes the screens back to OPENNING.
+                        // source. The copy overwrites any previous working file. If it fails, the
+                        // program goes back to the start menu, as the project forms are closed.
                         System.IO.File.Copy(Program.cDef.m_SaveFileName, Program.cDef.m_TmpFileName, true);
                     }
                     catch (Exception)
                     {
-                        frm.PutKey(90001, 1);
+                        JumpModes(m_STARTUP);
                         return;
                     }
 
@@ -543,7 +543,7 @@ namespace RFIO_V100.Class
                     // as a failed copy.
                     if (Program.cDBOpretion.DataBase_Create(ref DirName, ref FileName) == 0)
                     {
-                        frm.PutKey(90001, 1);
+                        JumpModes(m_STARTUP);
                         return;
                     }
 
@@ -3365,6 +3365,7 @@ namespace RFIO_V100.Class
                     }
                     Program.cDef.m_TmpFileName = WriteTmpFileName;
                     Program.cDef.m_SaveFileName = WriteSaveFileName;
+                    Program.cDef.m_NewCreate = 1;
                     Program.cForm1.SettoolStripStatusLabel1("新規プロジェクト","");
 
                     Program.cDBOpretion.DataBase_TableDataRead();
