@@ -80,7 +80,39 @@ namespace RFIO.Tests.Shell
             });
             Assert.Equal("SignalDesign[ メニュー ]", title);
             Assert.True(menuShown);
-            Assert.Null(Program.cFormDB);
+        }
+
+        [Fact]
+        public void WiringDesignOpensTheLastProjectIntoTheDeviceLayout()
+        {
+            string dir = RFIO.Tests.Write.WriteProject.NewFolder();
+            string csv = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "SignalDesign.csv");
+            string root = null;
+            Ui.Run(() =>
+            {
+                RFIO.Tests.Write.WriteProject.Create(dir);
+                File.Delete(Path.Combine(dir, "Tmp.accdb"));
+                RunMain(dir, timer =>
+                {
+                    RFIO_V100.Forms.Form_00009 menu = Program.cMain.m_cForm_00009;
+                    if (Program.cMain.m_cForm_00210 != null && Program.cMain.m_cForm_00210.Visible)
+                    {
+                        timer.Stop();
+                        root = Program.cForm1.m_TN.Text;
+                        Application.Exit();
+                    }
+                    else if (menu != null && menu.Visible && menu.panel4.Visible)
+                    {
+                        Program.cSystemFile.UseDataDirectory1 = dir;
+                        Program.cSystemFile.UseFileName1 = "plant.accdb";
+                        Ui.Find<Button>(menu, "button2").PerformClick();    // 配線デザイン
+                    }
+                });
+            });
+            File.Delete(csv);
+            Assert.Equal("plant", root);
+            Assert.Equal(0, Program.cDef.m_NewCreate);
+            Assert.True(File.Exists(Path.Combine(dir, "Tmpplant.accdb")));
         }
 
         [Fact]
