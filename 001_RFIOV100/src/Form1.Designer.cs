@@ -225,6 +225,7 @@ namespace RFIO_V100
             this.treeView1.Dock = System.Windows.Forms.DockStyle.Left;
             this.treeView1.Location = new System.Drawing.Point(0, 26);
             this.treeView1.Margin = new System.Windows.Forms.Padding(3, 4, 3, 4);
+            this.treeView1.ContextMenuStrip = this.contextMenuStrip1;
             this.treeView1.Name = "treeView1";
             this.treeView1.Size = new System.Drawing.Size(230, 379);
             this.treeView1.TabIndex = 10;

@@ -262,6 +262,7 @@ namespace RFIO_V100.Forms
             this.dGv2.TabIndex = 29;
             this.dGv2.RowPostPaint += new System.Windows.Forms.DataGridViewRowPostPaintEventHandler(this.t_TGRdgv_RowPostPaint);
             this.dGv2.CellEndEdit += new System.Windows.Forms.DataGridViewCellEventHandler(this.dGv2_CellEndEdit);
+            this.dGv2.CellEnter += new System.Windows.Forms.DataGridViewCellEventHandler(this.dGv2_CellEnter);
             // 
             // 端子呼称
             // 

@@ -159,7 +159,7 @@ namespace RFIO_V100.Forms
         {
             try
             {
-                if (this.ChgFlag == true)
+                if (this.ChgFlag != 0)
                 {
 
                 }
@@ -260,6 +260,64 @@ namespace RFIO_V100.Forms
             {  // 親に列数を合わせる為、親を作成する。
                 this.dGv1_ColumnSet();
             }
+        }
+
+        /// <summary>
+        /// 配線ツリー(非表示)を作り直す。Root の下に有効な装置(CRoot)、その端子(GRoot、ImageKey = 端子MYNO)、
+        /// 端子から出る配線(GNode、ImageKey = 相手端子MYNO)を、一覧と同じ MYNO 順に並べる。
+        /// Sel 0 は Root を、それ以外は作り直す前に選ばれていたノード(Name で探す)を選択する。
+        /// </summary>
+        public void MakeTreeView(int Sel)
+        {
+            string selKey = ((Sel != 0) && (this.treeView1.SelectedNode != null)) ? this.treeView1.SelectedNode.Name : null;
+            var names = new System.Collections.Generic.Dictionary<string, string>();
+            var ports = new System.Collections.Generic.Dictionary<string, TreeNode>();
+            this.treeView1.Nodes.Clear();
+            System.Array.Clear(this.CRoot, 0, this.CRoot.Length);
+            System.Array.Clear(this.GRoot, 0, this.GRoot.Length);
+            System.Array.Clear(this.GNode, 0, this.GNode.Length);
+            this.Root = this.treeView1.Nodes.Add("配線", "配線");
+
+            DataView dv = Program.cDBOpretion.GetDataView("配線設計_設定");
+            dv.RowFilter = "配線設計_登録ID <> '0'";
+            for (int r = 0; r < dv.Count; r++)
+            {
+                names[dv[r]["MYNO"].ToString()] = dv[r]["端子名称"].ToString();
+            }
+            int i = 0;
+            for (int r = 0; (r < this.dgv_配線登録.RowCount) && (i < TOUROKU_MAX); r++)
+            {
+                string name = Convert.ToString(this.dgv_配線登録["名称", r].Value);
+                if ((Convert.ToInt32(this.dgv_配線登録["有無", r].Value) != 1) || (name == "*"))
+                {
+                    continue;
+                }
+                this.CRoot[i] = this.Root.Nodes.Add(name, name);
+                dv.RowFilter = "配線設計_登録ID = '" + Convert.ToInt32(this.dgv_配線登録["RFIO装置登録ID", r].Value) + "' AND 名称 <> '*' AND 名称 <> '!'";
+                for (int j = 0; (j < dv.Count) && (j < PORT_MAX); j++)
+                {
+                    string myno = dv[j]["MYNO"].ToString();
+                    this.GRoot[i, j] = this.CRoot[i].Nodes.Add(myno, dv[j]["端子名称"].ToString(), myno);
+                    ports[myno] = this.GRoot[i, j];
+                }
+                i++;
+            }
+            // 配線行(登録ID 0)は OPTION3_STR が信号元端子、相手端子が伝達先の MYNO
+            dv.RowFilter = "配線設計_登録ID = '0' AND 名称 <> '*' AND 名称 <> '!'";
+            for (int r = 0; r < dv.Count; r++)
+            {
+                TreeNode port;
+                if (!ports.TryGetValue(dv[r]["OPTION3_STR"].ToString(), out port) || (port.Nodes.Count >= OUTP_MAX))
+                {
+                    continue;
+                }
+                string aite = dv[r]["相手端子"].ToString();
+                string text;
+                names.TryGetValue(aite, out text);
+                this.GNode[port.Parent.Index, port.Index, port.Nodes.Count] = port.Nodes.Add(text, text, aite);
+            }
+            TreeNode[] found = (selKey != null) ? this.treeView1.Nodes.Find(selKey, true) : new TreeNode[0];
+            this.treeView1.SelectedNode = (found.Length != 0) ? found[0] : this.Root;
         }
 
         private void DispGrd2(int Lev, string meisyo)

@@ -39,7 +39,7 @@ namespace RFIO_V100.Forms
         {
             try
             {
-                bool flag = base.ChgFlag;
+                bool flag = base.ChgFlag != 0;
             }
             catch (Exception exception1)
             {
