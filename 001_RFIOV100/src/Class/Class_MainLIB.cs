@@ -1957,7 +1957,7 @@ namespace RFIO_V100.Class
                                     _dgv1["OutTno", i].Style.BackColor = m_InPColor;
                                     _dgv1["OutFullNo", i].Style.BackColor = m_InPColor;
 
-                                    _dgv1["装置名称Out", i].Style.BackColor = m_InPColor;
+                                    _dgv1["装置名称out", i].Style.BackColor = m_InPColor;
                                     _dgv1["端子名称out", i].Style.BackColor = m_InPColor;
                                 }
                                 else
@@ -1966,7 +1966,7 @@ namespace RFIO_V100.Class
                                     _dgv1["OutTno", i].Style.BackColor = m_OutPColor;
                                     _dgv1["OutFullNo", i].Style.BackColor = m_OutPColor;
 
-                                    _dgv1["装置名称Out", i].Style.BackColor = m_OutPColor;
+                                    _dgv1["装置名称out", i].Style.BackColor = m_OutPColor;
                                     _dgv1["端子名称out", i].Style.BackColor = m_OutPColor;
                                 }
 

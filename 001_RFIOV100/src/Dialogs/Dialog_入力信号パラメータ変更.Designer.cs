@@ -224,8 +224,6 @@ namespace RFIO_V100.Dialogs
             // Dialog_入力信号パラメータ変更
             // 
             this.AcceptButton = this.B_登録;
-            this.AutoScaleDimensions = new System.Drawing.SizeF(7F, 18F);
-            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.CancelButton = this.B_戻る;
             this.ClientSize = new System.Drawing.Size(360, 380);
             this.ControlBox = false;

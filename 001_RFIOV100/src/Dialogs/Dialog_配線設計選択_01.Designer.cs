@@ -150,8 +150,6 @@ namespace RFIO_V100.Dialogs
             // 
             // Dialog_配線設計選択_01
             // 
-            this.AutoScaleDimensions = new System.Drawing.SizeF(7F, 18F);
-            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.BackColor = System.Drawing.SystemColors.Control;
             this.CancelButton = this.B_戻る;
             this.ClientSize = new System.Drawing.Size(490, 470);

@@ -155,7 +155,7 @@ namespace RFIO_V100.Forms
                                 dGv1["OutSno", num].Style.BackColor = m_InPColor;
                                 dGv1["OutTno", num].Style.BackColor = m_InPColor;
                                 dGv1["OutFullNo", num].Style.BackColor = m_InPColor;
-                                dGv1["装置名称Out", num].Style.BackColor = m_InPColor;
+                                dGv1["装置名称out", num].Style.BackColor = m_InPColor;
                                 dGv1["端子名称out", num].Style.BackColor = m_InPColor;
                                 Program.cMainLib.FEvent_Haisen_Set_Property(1, num, num6, num7, num8, num9, ref dGv1);
                             }
@@ -164,7 +164,7 @@ namespace RFIO_V100.Forms
                                 dGv1["OutSno", num].Style.BackColor = m_OutPColor;
                                 dGv1["OutTno", num].Style.BackColor = m_OutPColor;
                                 dGv1["OutFullNo", num].Style.BackColor = m_OutPColor;
-                                dGv1["装置名称Out", num].Style.BackColor = m_OutPColor;
+                                dGv1["装置名称out", num].Style.BackColor = m_OutPColor;
                                 dGv1["端子名称out", num].Style.BackColor = m_OutPColor;
                                 Program.cMainLib.FEvent_Haisen_Set_Property(0, num, num6, num7, num8, num9, ref dGv1);
                             }

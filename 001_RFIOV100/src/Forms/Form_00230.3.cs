@@ -497,7 +497,7 @@ namespace RFIO_V100.Forms
 							dGv1["OutSno", rowIndex].Style.BackColor = m_InPColor;
 							dGv1["OutTno", rowIndex].Style.BackColor = m_InPColor;
 							dGv1["OutFullNo", rowIndex].Style.BackColor = m_InPColor;
-							dGv1["装置名称Out", rowIndex].Style.BackColor = m_InPColor;
+							dGv1["装置名称out", rowIndex].Style.BackColor = m_InPColor;
 							dGv1["端子名称out", rowIndex].Style.BackColor = m_InPColor;
 						}
 						else
@@ -505,7 +505,7 @@ namespace RFIO_V100.Forms
 							dGv1["OutSno", rowIndex].Style.BackColor = m_OutPColor;
 							dGv1["OutTno", rowIndex].Style.BackColor = m_OutPColor;
 							dGv1["OutFullNo", rowIndex].Style.BackColor = m_OutPColor;
-							dGv1["装置名称Out", rowIndex].Style.BackColor = m_OutPColor;
+							dGv1["装置名称out", rowIndex].Style.BackColor = m_OutPColor;
 							dGv1["端子名称out", rowIndex].Style.BackColor = m_OutPColor;
 						}
 						dGv1.Rows.RemoveAt(31);
@@ -842,8 +842,8 @@ namespace RFIO_V100.Forms
 			int rowIndex2 = dGv1.CurrentCell.RowIndex;
 			try
 			{
-				_ = dGv1["装置名称In", rowIndex2].Value.ToString();
-				_ = dGv1["端子名称In", rowIndex2].Value.ToString();
+				_ = dGv1["装置名称in", rowIndex2].Value.ToString();
+				_ = dGv1["端子名称in", rowIndex2].Value.ToString();
 				_ = Convert.ToUInt32(dGv1["出力端子MYNO", rowIndex2].Value);
 				_ = Convert.ToUInt32(dGv1["入力端子MYNO", rowIndex2].Value);
 				uint num2 = Convert.ToUInt32(dGv1["MYNO", rowIndex2].Value);

@@ -488,9 +488,9 @@ namespace RFIO_V100.Forms
                 {
                     this.dGv1["装置名称out", wp].Style.BackColor = m_OutPColor;
                     this.dGv1["端子名称out", wp].Style.BackColor = m_OutPColor;
-                    this.dGv1["outSno", wp].Style.BackColor = m_OutPColor;
-                    this.dGv1["outTno", wp].Style.BackColor = m_OutPColor;
-                    this.dGv1["outFullNo", wp].Style.BackColor = m_OutPColor;
+                    this.dGv1["OutSno", wp].Style.BackColor = m_OutPColor;
+                    this.dGv1["OutTno", wp].Style.BackColor = m_OutPColor;
+                    this.dGv1["OutFullNo", wp].Style.BackColor = m_OutPColor;
                     this.dGv1["装置名称out", wp].Value = dv2[0]["名称"].ToString();
                     this.dGv1["端子名称out", wp].Value = dv1[0]["端子名称"].ToString();
                     this.dGv1["ID", wp].Value = "";
@@ -582,7 +582,7 @@ namespace RFIO_V100.Forms
                                 this.dGv1["OutSno", wp].Style.BackColor = m_InPColor;
                                 this.dGv1["OutTno", wp].Style.BackColor = m_InPColor;
                                 this.dGv1["OutFullNo", wp].Style.BackColor = m_InPColor;
-                                this.dGv1["装置名称Out", wp].Style.BackColor = m_InPColor;
+                                this.dGv1["装置名称out", wp].Style.BackColor = m_InPColor;
                                 this.dGv1["端子名称out", wp].Style.BackColor = m_InPColor;
                                 // The first argument follows the partner's direction, 1 for input
                                 // and 0 for output, matching the colour used just above.
@@ -593,7 +593,7 @@ namespace RFIO_V100.Forms
                                 this.dGv1["OutSno", wp].Style.BackColor = m_OutPColor;
                                 this.dGv1["OutTno", wp].Style.BackColor = m_OutPColor;
                                 this.dGv1["OutFullNo", wp].Style.BackColor = m_OutPColor;
-                                this.dGv1["装置名称Out", wp].Style.BackColor = m_OutPColor;
+                                this.dGv1["装置名称out", wp].Style.BackColor = m_OutPColor;
                                 this.dGv1["端子名称out", wp].Style.BackColor = m_OutPColor;
                                 Program.cMainLib.FEvent_Haisen_Set_Property(0, wp, pa1, pa2, p1, p2, ref this.dGv1);
                             }

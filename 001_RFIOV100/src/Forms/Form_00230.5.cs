@@ -60,9 +60,9 @@ namespace RFIO_V100.Forms
                             dGv1.Rows.Add();
                             dGv1["装置名称in", wp].Style.BackColor = m_OutPColor;
                             dGv1["端子名称in", wp].Style.BackColor = m_OutPColor;
-                            dGv1["inSno", wp].Style.BackColor = m_OutPColor;
-                            dGv1["inTno", wp].Style.BackColor = m_OutPColor;
-                            dGv1["inFullNo", wp].Style.BackColor = m_OutPColor;
+                            dGv1["InSno", wp].Style.BackColor = m_OutPColor;
+                            dGv1["InTno", wp].Style.BackColor = m_OutPColor;
+                            dGv1["InFullNo", wp].Style.BackColor = m_OutPColor;
 
                             dGv1["装置名称in", wp].Value = D_dv1[0]["名称"].ToString();
                             dGv1["端子名称in", wp].Value = S_dv1[0]["端子名称"].ToString();
@@ -89,9 +89,9 @@ namespace RFIO_V100.Forms
                             dGv1.Rows.Add();
                             dGv1["装置名称out", wp].Style.BackColor = m_OutPColor;
                             dGv1["端子名称out", wp].Style.BackColor = m_OutPColor;
-                            dGv1["outSno", wp].Style.BackColor = m_OutPColor;
-                            dGv1["outTno", wp].Style.BackColor = m_OutPColor;
-                            dGv1["outFullNo", wp].Style.BackColor = m_OutPColor;
+                            dGv1["OutSno", wp].Style.BackColor = m_OutPColor;
+                            dGv1["OutTno", wp].Style.BackColor = m_OutPColor;
+                            dGv1["OutFullNo", wp].Style.BackColor = m_OutPColor;
 
                             dGv1["装置名称out", wp].Value = D_dv1[0]["名称"].ToString();
                             dGv1["端子名称out", wp].Value = S_dv1[0]["端子名称"].ToString();
