@@ -1,0 +1,266 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.IO;
+using System.Linq;
+using System.Text;
+using System.Windows.Forms;
+using RFIO_V100;
+using RFIO_V100.Class;
+using RFIO_V100.Dialogs;
+using RFIO_V100.Forms;
+using Xunit;
+
+namespace RFIO.Tests.Screens
+{
+    /// <summary>
+    /// The 配線設計 screen as cMainLoop opens it on a new project (controller 親機: PI001-PI008 in,
+    /// PO009-PO016 out; terminal 子機: PI001-PI004 in, PO005-PO008 out), and the rules a wiring
+    /// destination rests on.
+    /// </summary>
+    public class WiringTests : IDisposable
+    {
+        private readonly string m_Dir = Path.Combine(Path.GetTempPath(), "rfio-wiring-" + Guid.NewGuid().ToString("N"));
+        private readonly string m_OldDir = Environment.CurrentDirectory;
+
+        public WiringTests()
+        {
+            Directory.CreateDirectory(m_Dir);
+            string blanks = new string(',', 22);
+            File.WriteAllText(Path.Combine(m_Dir, "Master.ini"),
+                "[IO-FREE]\r\nDM_LIST=C1\r\nC1=0,40,CTL-W,1,2,親機,1,0,,,,,," + blanks + "\r\n"
+                + "DT_LIST=T1\r\nT1=0,8,TRM-W8,1,1,子機,1,1,1,1,0,0,0,0" + blanks + "\r\n", new UTF8Encoding(false));
+            Environment.CurrentDirectory = m_Dir;
+        }
+
+        public void Dispose()
+        {
+            Environment.CurrentDirectory = m_OldDir;
+            Directory.Delete(m_Dir, true);
+        }
+
+        private static bool Click(Form form, string name)
+        {
+            Button button = Ui.Find<Button>(form, name);
+            form.BeginInvoke((Action)(() => button.PerformClick()));
+            return true;
+        }
+
+        /// <summary>Program's singletons and main window, then 新規作成 through the wizard to the 装置構成 screen.</summary>
+        private void NewProject()
+        {
+            Program.cDebugTools = new Class_DebugTools();
+            Program.cDef = new Def();
+            Program.cSystemFile = new Class_SystemFile();
+            Program.cSystemFile.UseDataDirectory1 = m_Dir;
+            Program.cIniFile = new Class_IniFile(".\\", "Master.ini");
+            Program.cIniFile.Init();
+            Program.cDBOpretion = new Class_DB_Operation();
+            Program.cMainLib = new Class_MainLIB();
+            Program.cComIF = new Class_ComIF();
+            Program.cMain = new cMainLoop();
+            Program.cForm1 = new Form1();
+            Program.cMain.init(Program.cForm1);
+            Program.cForm1.Show();
+            Queue<string> models = new Queue<string>(new[] { "CTL-W", "TRM-W8" });
+            using (Ui.Answer(f =>
+            {
+                if (f is Dialog_機種選択)
+                {
+                    Ui.Find<ListBox>(f, "listBox1").SelectedItem = models.Dequeue();
+                    return Click(f, "B_次へ");
+                }
+                if (f is Dialog_環境設定)
+                {
+                    return Click(f, "button1");
+                }
+                if (f is Dialog_新規端子登録)
+                {
+                    return Click(f, new[] { "B_次へ", "B_次へ2", "B_次へ3" }.First(n => Ui.Find<Button>(f, n).Visible));
+                }
+                if (f is Dialog_終了確認)
+                {
+                    return Click(f, "B_登録");     // 終了
+                }
+                Button yes = f.Controls.OfType<Button>().FirstOrDefault(b => b.Text == "Yes");    // 端末機の登録をおこないます
+                if (yes != null)
+                {
+                    f.BeginInvoke((Action)(() => yes.PerformClick()));
+                }
+                return yes != null;
+            }))
+            {
+                Assert.True(Ui.WaitFor(() => Program.cMain.m_cForm_00009 != null && Program.cMain.m_cForm_00009.Visible));
+                Ui.Find<Button>(Program.cMain.m_cForm_00009, "button1").PerformClick();
+                Assert.True(Ui.WaitFor(() => Program.cMain.m_cForm_00210 != null && Program.cMain.m_cForm_00210.Visible, 60000));
+            }
+        }
+
+        /// <summary>配線デザイン's terminal node (device kind 制御機/端末機, first device, group, terminal index).</summary>
+        private static TreeNode DesignNode(string kind, int terminal)
+        {
+            TreeNode design = Program.cForm1.m_TN.Nodes.Cast<TreeNode>().Single(n => n.Text == "配線デザイン");
+            TreeNode device = design.Nodes.Cast<TreeNode>().Single(n => n.Text == kind).Nodes[0];
+            return device.Nodes.Cast<TreeNode>().SelectMany(g => g.Nodes.Cast<TreeNode>()).ElementAt(terminal);
+        }
+
+        /// <summary>Clicks 配線デザイン, then the terminal node, as in the tree; returns the 配線設計 screen showing it.</summary>
+        private static Form_00230 ShowTerminal(TreeNode node)
+        {
+            Program.cForm1.treeView1.SelectedNode = node.Parent.Parent.Parent.Parent;
+            Assert.True(Ui.WaitFor(() => Program.cMain.m_cForm_00230 != null && Program.cMain.m_cForm_00230.Visible));
+            Program.cForm1.treeView1.SelectedNode = node;
+            Form_00230 screen = Program.cMain.m_cForm_00230;
+            Assert.True(Ui.WaitFor(() => Ui.Find<TextBox>(screen, "textBox3").Text == node.Parent.Parent.Text
+                && Ui.Find<TextBox>(screen, "textBox4").Text == node.Text));
+            return screen;
+        }
+
+        private static DataView Rows(string filter)
+        {
+            DataView dv = Program.cDBOpretion.GetDataView("配線設計_設定");
+            dv.RowFilter = filter;
+            return dv;
+        }
+
+        private static string MyNo(string device, string terminal)
+        {
+            DataView dev = Program.cDBOpretion.GetDataView("配線設計_登録");
+            dev.RowFilter = "名称 = '" + device + "'";
+            return Rows("配線設計_登録ID = " + dev[0]["RFIO装置登録ID"] + " AND 端子名称 = '" + terminal + "'")[0]["MYNO"].ToString();
+        }
+
+        /// <summary>The destinations the selection dialog offers ("device/terminal"), then 戻る.</summary>
+        private static List<string> Offered(Action open)
+        {
+            List<string> offered = null;
+            using (Ui.Answer(f =>
+            {
+                DataGridView list = Ui.Find<DataGridView>(f, "dGv2");
+                offered = list.Rows.Cast<DataGridViewRow>().Select(r => r.Cells["名称"].Value + "/" + r.Cells["端子名称"].Value).ToList();
+                return Click(f, "B_戻る");
+            }))
+            {
+                open();
+            }
+            return offered;
+        }
+
+        [Fact]
+        public void TreeMenuAddsADestinationWithItsConditionsAndTheScreenShowsIt()
+        {
+            Ui.Run(() =>
+            {
+                NewProject();
+                Form_00230 screen = ShowTerminal(DesignNode("制御機", 0));
+                using (Ui.Answer(f =>
+                {
+                    if (f is Dialog_配線設計選択_01)
+                    {
+                        DataGridView list = Ui.Find<DataGridView>(f, "dGv2");
+                        DataGridViewRow row = list.Rows.Cast<DataGridViewRow>().Single(r => (string)r.Cells["名称"].Value == "子機" && (string)r.Cells["端子名称"].Value == "PO005");
+                        list.CurrentCell = row.Cells["端子名称"];
+                        return Click(f, "B_次へ");
+                    }
+                    Ui.Find<CheckBox>(f, "CB_Down").Checked = false;
+                    Ui.Find<RadioButton>(f, "RB_Alt").Checked = true;
+                    Ui.Find<RadioButton>(f, "RB_禁止").Checked = true;
+                    return Click(f, "B_登録");
+                }))
+                {
+                    Program.cForm1.treeView1.ContextMenuStrip.Items[0].PerformClick();     // 伝達先追加
+                }
+
+                DataGridViewRow shown = screen.dGv1.Rows[0];
+                Assert.Equal(new object[] { "PI001", "子機", "PO005", "オルタネイト", "－", "禁止" },
+                    new[] { "端子名称in", "装置名称out", "端子名称out", "変化設定", "動作設定", "禁止設定" }.Select(c => shown.Cells[c].Value).ToArray());
+                DataView wire = Rows("配線設計_登録ID = 0");
+                Assert.Equal(1, wire.Count);
+                Assert.Equal(new object[] { "PI001", MyNo("親機", "PI001"), Convert.ToInt32(MyNo("子機", "PO005")), 0x80, 0, "0", "193" },
+                    new[] { "端子名称", "OPTION3_STR", "相手端子", "PARAM1", "PARAM2", "OPTION1_STR", "OPTION2_STR" }.Select(c => wire[0][c]).ToArray());
+
+                // The destination is not offered a second time.
+                Assert.DoesNotContain("子機/PO005", Offered(() => Ui.Find<Button>(screen, "button3").PerformClick()));
+            });
+        }
+
+        [Fact]
+        public void DestinationsOfferedFollowTheSourceDeviceAndBackAddsNothing()
+        {
+            Ui.Run(() =>
+            {
+                NewProject();
+                Form_00230 screen = ShowTerminal(DesignNode("制御機", 0));
+                List<string> fromController = Offered(() => Ui.Find<Button>(screen, "button3").PerformClick());
+                Assert.Equal(15 + 8, fromController.Count);
+                Assert.DoesNotContain("親機/PI001", fromController);
+                Assert.Contains("親機/PO016", fromController);
+                Assert.Contains("子機/PI001", fromController);
+
+                screen = ShowTerminal(DesignNode("端末機", 0));
+                List<string> fromTerminal = Offered(() => Ui.Find<Button>(screen, "button3").PerformClick());
+                Assert.Equal(16, fromTerminal.Count);
+                Assert.All(fromTerminal, d => Assert.StartsWith("親機/", d));
+
+                Assert.Equal(0, Rows("配線設計_登録ID = 0").Count);
+            });
+        }
+
+        /// <summary>
+        /// The four bytes of a destination as the parameter dialog writes them, as the grid reads them
+        /// back (FEvent_Haisen_Set_Property) and as the dialog shows them again.
+        /// </summary>
+        [Theory]
+        [InlineData(0, "CB_Down", "RB_Level", "RB_Sync", "RB_なし", 0x80, 0x00, 0x80, "レベル変化", "入力同期", "なし")]
+        [InlineData(0, "CB_Up", "RB_Level", "RB_Inv", "RB_解除", 0x00, 0x40, 0x92, "レベル変化", "入力反転", "解除")]
+        [InlineData(0, "", "RB_Alt", "RB_Inv", "RB_禁止", 0x80, 0x40, 0xC1, "オルタネイト", "－", "禁止")]
+        [InlineData(1, "CB_Down", "RB_Alt", "RB_Inv", "RB_禁止", 0x80, 0x00, 0x84, "－", "－", "禁止")]
+        [InlineData(1, "", "RB_Level", "RB_Sync", "RB_解除", 0x80, 0x40, 0x88, "－", "－", "解除")]
+        public void DestinationConditionsEncodeAsTheGridReadsThem(int toInput, string clearEdge, string change, string action, string mask,
+            int para0, int para1, int opt1, string shownChange, string shownAction, string shownMask)
+        {
+            Ui.Run(() =>
+            {
+                Program.cDebugTools = new Class_DebugTools();
+                byte[] para = { 0x80, 0x40, 0, 0x80 };
+                Func<Func<Form, bool>, byte[]> edit = answer =>
+                {
+                    using (Dialog_入力信号パラメータ変更 dlg = new Dialog_入力信号パラメータ変更(0))
+                    using (Ui.Answer(answer))
+                    {
+                        dlg.m_TanDir = toInput;
+                        para.CopyTo(dlg.m_Para, 0);
+                        Assert.Equal(DialogResult.OK, dlg.ShowDialog());
+                        return dlg.m_Para;
+                    }
+                };
+                para = edit(f =>
+                {
+                    if (clearEdge != "")
+                    {
+                        Ui.Find<CheckBox>(f, clearEdge).Checked = false;
+                    }
+                    foreach (string name in new[] { change, action, mask })
+                    {
+                        Ui.Find<RadioButton>(f, name).Checked = true;
+                    }
+                    return Click(f, "B_登録");
+                });
+                Assert.Equal(new[] { para0, para1, 0, opt1 }, para.Select(b => (int)b).ToArray());
+
+                DataGridView grid = new DataGridView();
+                foreach (string c in new[] { "入力信号検知方向", "変化設定", "動作設定", "禁止設定", "パターン" })
+                {
+                    grid.Columns.Add(c, c);
+                }
+                grid.Rows.Add();
+                new Class_MainLIB().FEvent_Haisen_Set_Property(toInput, 0, para[0], para[1], para[2], para[3], ref grid);
+                Assert.Equal(new object[] { shownChange, shownAction, shownMask, "－" },
+                    new[] { "変化設定", "動作設定", "禁止設定", "パターン" }.Select(c => grid[c, 0].Value).ToArray());
+
+                // Opened again on those bytes, the dialog shows the same choices: 登録 keeps them.
+                Assert.Equal(para, edit(f => Click(f, "B_登録")));
+            });
+        }
+    }
+}
