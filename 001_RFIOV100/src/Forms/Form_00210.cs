@@ -1349,6 +1349,7 @@ namespace RFIO_V100.Forms
             dataGridViewCellStyle3.WrapMode = System.Windows.Forms.DataGridViewTriState.False;
             this.dGv1.RowsDefaultCellStyle = dataGridViewCellStyle3;
             this.dGv1.RowTemplate.DefaultCellStyle.Font = new System.Drawing.Font("メイリオ", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
+            this.dGv1.RowTemplate.DefaultCellStyle.ForeColor = System.Drawing.SystemColors.ControlText;
             this.dGv1.RowTemplate.Height = 21;
             this.dGv1.ScrollBars = System.Windows.Forms.ScrollBars.Vertical;
             this.dGv1.ShowCellToolTips = false;

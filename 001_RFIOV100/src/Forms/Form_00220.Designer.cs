@@ -257,6 +257,7 @@ namespace RFIO_V100.Forms
             this.dGv2.Name = "dGv2";
             this.dGv2.RowHeadersWidth = 30;
             this.dGv2.RowTemplate.DefaultCellStyle.Font = new System.Drawing.Font("メイリオ", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
+            this.dGv2.RowTemplate.DefaultCellStyle.ForeColor = System.Drawing.SystemColors.ControlText;
             this.dGv2.RowTemplate.Height = 21;
             this.dGv2.ShowCellToolTips = false;
             this.dGv2.Size = new System.Drawing.Size(373, 211);
