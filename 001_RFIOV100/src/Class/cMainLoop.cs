@@ -468,6 +468,7 @@ namespace RFIO_V100.Class
                 Dialogs.Dialog_既存設備オープンウィザード Dlg = new Dialogs.Dialog_既存設備オープンウィザード(0, 0);
                 if (Dlg.ShowDialog() != DialogResult.Cancel)
                 {
+                    Dlg.Dispose();
                     string DirName = null;
                     string FileName = null;
                     // Full path built from the dialog's folder and name. Example: folder "D:\Work"
@@ -555,6 +556,7 @@ namespace RFIO_V100.Class
                 }
                 else
                 {
+                    Dlg.Dispose();
                     // Dialog cancelled. If the user now chooses to save a changed project (cnt ==
                     // 1), the working copy is refreshed from the saved file and the form is
                     // reloaded from the database, so screen and file agree.
@@ -3018,6 +3020,7 @@ namespace RFIO_V100.Class
                 
                 Dialogs.Dialog_機種選択 slct = new Dialogs.Dialog_機種選択(Program.cDef.m_MyNo, Program.cDef.m_KataMei, m_NewCreateMode, Program.cDef.m_Meisyo);
                 DialogResult ret = slct.ShowDialog();
+                slct.Dispose();
                 if (ret == DialogResult.OK)
                 {
                     // A changed model name (compared with a non-empty previous one) clears the
@@ -3084,6 +3087,7 @@ namespace RFIO_V100.Class
 
                 Dialogs.Dialog_環境設定 envir = new Dialogs.Dialog_環境設定(Program.cDef.m_Meisyo, eMODENUM.MUSEN_SETTING, ref m_TmpDgv, 0, 0, m_NewCreateMode);
                 DialogResult ret = envir.ShowDialog();
+                envir.Dispose();
                 if (ret == DialogResult.OK)
                 {
                     SetDataDgvToTrk(m_TmpDgv, Program.cDef.m_MyNo);
@@ -3119,6 +3123,7 @@ namespace RFIO_V100.Class
             {
                 Dialogs.Dialog_新規端子登録 ioDlg = new Dialogs.Dialog_新規端子登録(Program.cDef.m_MyNo, 0, m_NewCreateMode);
                 DialogResult ret = ioDlg.ShowDialog();
+                ioDlg.Dispose();
                 if (ret == DialogResult.Yes)
                 {
                     if (Program.cDef.m_MyNo == 0)
@@ -3165,6 +3170,7 @@ namespace RFIO_V100.Class
 
                 Dialogs.Dialog_機種選択 slct = new Dialogs.Dialog_機種選択(Program.cDef.m_MyNo, Program.cDef.m_KataMei, m_NewCreateMode, Program.cDef.m_Meisyo);
                 DialogResult ret = slct.ShowDialog();
+                slct.Dispose();
                 if (ret == DialogResult.OK)
                 {
                     if (m_SaveKataName != "" && m_SaveKataName != Program.cDef.m_KataMei)
@@ -3252,6 +3258,7 @@ namespace RFIO_V100.Class
 
                 Dialogs.Dialog_環境設定 envir = new Dialogs.Dialog_環境設定(Program.cDef.m_Meisyo, eMODENUM.MUSEN_SETTING, ref m_TmpDgv, 0, 0, m_NewCreateMode);
                 DialogResult ret = envir.ShowDialog();
+                envir.Dispose();
                 if (ret == DialogResult.OK)
                 {
                     SetDataDgvToTrk(m_TmpDgv, Program.cDef.m_MyNo);
@@ -3288,6 +3295,7 @@ namespace RFIO_V100.Class
             {
                 Dialogs.Dialog_新規端子登録 ioDlg = new Dialogs.Dialog_新規端子登録(Program.cDef.m_MyNo, 0, m_NewCreateMode);
                 DialogResult ret = ioDlg.ShowDialog();
+                ioDlg.Dispose();
                 if (ret == DialogResult.Yes)
                 {
                     Program.cDef.m_MyNo++;
