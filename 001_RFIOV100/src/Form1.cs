@@ -173,7 +173,7 @@ namespace RFIO_V100
                 timer1.Interval = 20;
                 timer1.Enabled = true;
 
-                uint fileno = 0;
+                int fileno = 0;
 
                 // UseFileHistory2 is indexed at entry 0, so history lookup must have at least one
                 // entry or Load falls into the catch.
@@ -672,9 +672,8 @@ namespace RFIO_V100
 
         private void 階層１ToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            TreeNode tn = m_TN;
-            // The loop runs once per child of m_TN but walks m_TN and its siblings. Collapsing a
-            // root is cancelled by BeforeCollapse, so the roots themselves stay open.
+            TreeNode tn = m_TN.FirstNode;
+            // The loop collapses each child of m_TN, so the tree shows m_TN and its children only.
             int nodeCount = m_TN.GetNodeCount(false);
 
 
