@@ -17,7 +17,7 @@ namespace RfDevice
 
         partial void Option001(string name, string value, ref bool handled)
         {
-            if (name == "--absent")
+            if (name == "absent")
             {
                 m_Absent001.Add(value.ToUpperInvariant());
                 handled = true;
