@@ -1,8 +1,11 @@
 using System;
 using System.IO;
+using System.Collections.Generic;
 using System.Linq;
+using System.Threading;
 using System.Windows.Forms;
 using RFIO_V100;
+using RFIO_V100.Forms;
 using Xunit;
 
 namespace RFIO.Tests.Write
@@ -13,6 +16,40 @@ namespace RFIO.Tests.Write
         private static string Hex(params byte[] b)
         {
             return string.Join(" ", b.Select(x => x.ToString("X2")));
+        }
+
+        /// <summary>The 装置へ書込み screen on its own, with the port typed in.</summary>
+        private static Form_00310 Screen(string port)
+        {
+            Form_00310 form = new Form_00310();
+            form.Show();
+            Ui.Find<ComboBox>(form, "cb_Port").Text = port;
+            return form;
+        }
+
+        /// <summary>What the stand-in's units say they were written: "unit: message IDs|...", by unit.</summary>
+        private static string Written(RfDeviceProcess device)
+        {
+            int from = device.Output.Length;
+            device.Command("written");
+            Assert.True(Ui.WaitFor(() => device.Output.Substring(from).Contains(" messages") || device.Output.Substring(from).Contains("nothing written")));
+            Thread.Sleep(300);
+            SortedDictionary<string, string> units = new SortedDictionary<string, string>();
+            string unit = null;
+            foreach (string line in device.Output.Substring(from).Split('\n').Select(l => l.TrimEnd('\r')))
+            {
+                string text = line.Length > 13 ? line.Substring(13) : "";
+                if (text.EndsWith(" messages"))
+                {
+                    unit = text.Substring(0, 11);
+                    units[unit] = unit + ":";
+                }
+                else if (unit != null && text.StartsWith("  "))
+                {
+                    units[unit] += " " + text.Substring(2, 2);
+                }
+            }
+            return string.Join("|", units.Values);
         }
 
         [Fact]
@@ -50,6 +87,62 @@ namespace RFIO.Tests.Write
             Func<Dx920Lib.CMain.Virtual_IO.IN_JOINOUT_ST, string> join = j => Hex(j.RFDevNo_uc, j.RFInAdr_uc, j.RFInBit_uc, j.OutAdr_uc, j.OutBit_uc, j.OutType_uc);
             Assert.Equal(new[] { "00 C0 01 03 01 80", "00 C0 80 03 80 80", "01 C2 01 04 01 80", "01 C2 08 04 08 80" },
                 new[] { 0, 7, 8, 11 }.Select(i => join(io.InJoin_Out_st[i])));
+        }
+    
+        [Fact]
+        public void WriteSendsTheDesignToEveryUnit()
+        {
+            using (RfDeviceProcess device = new RfDeviceProcess())
+            {
+                Ui.Run(() =>
+                {
+                    WriteProject.Create(device.Folder);
+                    Form_00310 form = Screen(device.PortPath);
+                    int flagSeen = 0;
+                    System.Windows.Forms.Timer watch = new System.Windows.Forms.Timer { Interval = 20 };
+                    watch.Tick += (s, e) => flagSeen |= form.m_WriteFlag;
+                    watch.Start();
+                    using (Ui.Answerer answers = Ui.Answer(f => { f.DialogResult = DialogResult.OK; return true; }))
+                    {
+                        Ui.Find<Button>(form, "button1").PerformClick();
+                        watch.Stop();
+                        Assert.Equal(new[] { "メッセージ: 装置への書込みが終了しました。" }, answers.Messages);
+                    }
+                    Assert.Equal(1, flagSeen);
+                    Assert.Equal(0, form.m_WriteFlag);
+                    Assert.Equal(device.PortPath, Program.cSystemFile.ComPortsName);
+                    form.Frm310_PortClose();
+                });
+                Assert.Equal("12-34-56-78: 30 31 32 32 32 32 33 34|AA-BB-CC-01: 30 31 32|AA-BB-CC-02: 30 31 32", Written(device));
+            }
+        }
+
+        [Fact]
+        public void AWriteStopsAtAMissingPortOrAMissingAcknowledgement()
+        {
+            using (RfDeviceProcess device = new RfDeviceProcess("--absent", "AA-BB-CC-02"))
+            {
+                Ui.Run(() =>
+                {
+                    WriteProject.Create(device.Folder);
+                    Form_00310 form = Screen(device.Folder + "/NOPORT");
+                    Button write = Ui.Find<Button>(form, "button1");
+                    using (Ui.Answerer answers = Ui.Answer(f => { f.DialogResult = DialogResult.OK; return true; }))
+                    {
+                        write.PerformClick();
+                        Assert.Equal(new[] { "メッセージ: " + device.Folder + "/NOPORT を開けませんでした。" }, answers.Messages);
+
+                        // The second terminal answers nothing: the write ends there.
+                        Ui.Find<ComboBox>(form, "cb_Port").Text = device.PortPath;
+                        write.PerformClick();
+                        Assert.Equal("メッセージ: 装置への書込みができませんでした。", answers.Messages.Last());
+                    }
+                    Assert.Equal(0, form.m_WriteFlag);
+                    Assert.True(write.Enabled);
+                    form.Frm310_PortClose();
+                });
+                Assert.Equal("12-34-56-78: 30|AA-BB-CC-01: 30", Written(device));
+            }
         }
     }
 }
