@@ -4361,7 +4361,7 @@ namespace RFIO_V100.Class
 
                 {
                     string workDir = Program.cSystemFile.UseDataDirectory2;
-                    string filenameNoExt = System.IO.Path.GetFileNameWithoutExtension(Program.cSystemFile.UseFileName2);
+                    string filenameNoExt = Program.cSystemFile.UseFileName_NoExtension2;
                     string hoge = filenameNoExt;
                     Fname = workDir + "\\" + hoge; 
 

@@ -8,7 +8,7 @@ namespace RFIO.Tests.Write
 {
     /// <summary>
     /// RFIO_V100's parts joined as Program.Main joins them, and a new project made as the new-project
-    /// wizard leaves it (a CTL-40 controller, a TRM-16 and a TRM-08 terminal) with 自動配線 run on it, in
+    /// wizard leaves it (a CTL-40 controller, a TRM-16 and a TRM-08 terminal) with 自動配線 run on it, saved in
     /// the given folder as plant.accdb. Controller: port bytes 0-2 inputs, 3-4 outputs; TRM-16: byte 0
     /// inputs, byte 1 outputs; TRM-08: bits 0-3 inputs, 4-7 outputs.
     /// </summary>
@@ -56,6 +56,7 @@ namespace RFIO.Tests.Write
             File.Copy(Path.Combine(folder, "Tmp.accdb"), Path.Combine(folder, "plant.accdb"), true);
             Program.cSystemFile.UseDataDirectory2 = folder;
             Program.cSystemFile.UseFileName2 = "plant.accdb";
+            Program.cSystemFile.WriteFile();
         }
 
         private static void Device(int row, string model, string name, int slots, string slotData, string dirs)
