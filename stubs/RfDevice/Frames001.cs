@@ -1,4 +1,5 @@
-// Stand-in part: the remote terminals and the controller as RFIO_V100 (001) writes the design to them.
+// Stand-in part (a device; not part of the product): the controller and the remote terminals as
+// RFIO_V100 (001) writes the design to them.
 // A 0x11 frame carries one setting message (55 AA, ID 0x30-0x36) to the unit ID in bytes 5-8. The dongle
 // answers that it sent it (0F 5A 0D 00 <msg no> FF FF FF FF <ID>), then the unit acknowledges it with a
 // 0x2F message holding the message's sequence number, when the message's CRC is right and the unit is not
