@@ -21,12 +21,18 @@ namespace RFIO.Tests.Write
             File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Master.ini"), Path.Combine(folder, "Master.ini"), true);
             string before = Environment.CurrentDirectory;
             Environment.CurrentDirectory = folder;
-            Program.cDebugTools = new Class_DebugTools();
-            Program.cDef = new Def();
-            Program.cSystemFile = new Class_SystemFile();
-            Program.cIniFile = new Class_IniFile(".\\", "Master.ini");
-            Program.cIniFile.Init();
-            Environment.CurrentDirectory = before;
+            try
+            {
+                Program.cDebugTools = new Class_DebugTools();
+                Program.cDef = new Def();
+                Program.cSystemFile = new Class_SystemFile();
+                Program.cIniFile = new Class_IniFile(".\\", "Master.ini");
+                Program.cIniFile.Init();
+            }
+            finally
+            {
+                Environment.CurrentDirectory = before;
+            }
             Program.cDBOpretion = new Class_DB_Operation();
             Program.cMainLib = new Class_MainLIB();
             Program.cComIF = new Class_ComIF();
