@@ -3933,8 +3933,7 @@ namespace Dx920Lib
                 //Tempを閉じる
                 _oFile.Close();
 
-                string[] tmpFileGet = _file_name_str.Split('.');
-                string tmpFileName = tmpFileGet[0] + ".jpn";
+                string tmpFileName = Path.ChangeExtension(_file_name_str, ".jpn");
 
                 if (this.Init_ioParam(tmpFileName) != NORMAL)
                 {
@@ -4191,7 +4190,7 @@ namespace Dx920Lib
                                 }
 
                                 //設定読み込み
-                                if (this.SettingModuleRead_29(ref SetMod_St) == ERROR) {
+                                if (this.SettingModuleRead_29(ref SetMod_St) != NORMAL) {
                                     throw new Exception("Open：モジュール設定読出しに失敗しました");
                                 }
 
@@ -4223,7 +4222,7 @@ namespace Dx920Lib
                                 SetMod_St.System_ID_us = (ushort)((SystemID[1] << 8) | (SystemID[0]));
 
                                 //モジュール設定
-                                if (this.SettingModuleWrite_2A(SetMod_St) == ERROR) {
+                                if (this.SettingModuleWrite_2A(SetMod_St) != NORMAL) {
                                     throw new Exception("Open：モジュール設定書込みに失敗しました。");	//#0001 
                                 }
                                 m_transmit.Transmit_Init2(this, m_ComPort, m_virtual_io);
@@ -4603,10 +4602,6 @@ namespace Dx920Lib
                             m_IoDataStockRdPnt = 0;
                         }
                     }
-                    else
-                    {
-                        m_IoDataStockRdPnt = RdPnt;
-                    }
 
                     NextReadPointorSet();
                     Ret = NORMAL;
@@ -4690,10 +4685,6 @@ namespace Dx920Lib
                         {
                             m_IoDataStockRdPnt = 0;
                         }
-                    }
-                    else
-                    {
-                        m_IoDataStockRdPnt = RdPnt;
                     }
 
                     NextReadPointorSet();

@@ -441,6 +441,8 @@ namespace RF_IO_app
                 col_num = 4;
             else if (col_num <= 6)
                 col_num = 6;
+            else
+                col_num = 6;
 
             m_Virtual_MonitorTBL = new Monitor_TBL_St[col_num];
 
@@ -632,7 +634,7 @@ namespace RF_IO_app
 
         private void Form1_FormClosing(object sender, FormClosingEventArgs e)
         {
-            Exit_prc();
+            Program.Dx920Lib.Close();
         }
 
         private void Exit_prc()
@@ -877,14 +879,13 @@ namespace RF_IO_app
                 Program.cDebugTools.OutputError(Program.Dx920Lib.GetLastError());
             }
 
-            for (j = 0; j < max; j++)
+            for (j = 0; j < max && j < this.m_MonitorTBL.Length * 8; j++)
             {
                 // A nonzero return skips that port, so the previous state stays on screen.
                 if ((ret = Program.Dx920Lib.GetContIO(j + 1, ref (val))) == 0)
                 {
                     // Port j (0-based) maps to table j/8, row j%8. For example, port 11 maps to
-                    // table 1, row 3. This assumes max is no larger than the number of tables
-                    // times 8 that were built at load.
+                    // table 1, row 3.
                     this.m_MonitorTBL[j / 8].ChangeState(j % 8, val);
                 }
             }
@@ -898,7 +899,7 @@ namespace RF_IO_app
                 Program.cDebugTools.OutputError(Program.Dx920Lib.GetLastError());
             }
 
-            for (j = 0; j < max; j++)
+            for (j = 0; j < max && j < this.m_Virtual_MonitorTBL.Length * 8; j++)
             {
                 if ((ret = Program.Dx920Lib.GetTermIO(j + 1, ref (val))) == 0)
                 {
@@ -960,6 +961,7 @@ namespace RF_IO_app
                         this.m_time3_step = 100;
                         break;
                     }
+                    p._DeviceID.CopyTo(this.MonitorDstID_cp, 0);
                     this.m_time3_step = 100;
                     this.ConnectStateSet("接続");
                     break;

@@ -2,6 +2,7 @@ using System;
 using System.Windows.Forms;
 using System.Diagnostics;
 using System.Management;
+using RFIO_V100.Class;
 
 namespace RF_IO_app
 {
