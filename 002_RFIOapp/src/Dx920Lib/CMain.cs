@@ -4930,7 +4930,7 @@ namespace Dx920Lib
                 if (_Data[4] == 0x40)
                 {
                     int pt = 19;
-                    int cnt = MAX_IO_AREA_C;
+                    int cnt = len - pt - 2;     //全グループのデータ（CRCを除く）
                     cmp = 0;
                     for (int i = 0; i < cnt; i++)
                     {

@@ -1,0 +1,161 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Text;
+using System.Text.RegularExpressions;
+using System.Threading;
+using Xunit;
+
+namespace RFIO.Tests.Monitor
+{
+    /// <summary>The rules under the monitor: Dx920Lib's monitor file reader and its handling of the device's reports.</summary>
+    public class Dx920LibTests
+    {
+        [Fact]
+        public void BrokenMonitorFilesAreRefused()
+        {
+            string folder = MonitorProject.NewFolder("plant");
+            string bin = MonitorProject.Write(folder, "line1", 2, 1);
+            Dx920Lib.CMain lib = new Dx920Lib.CMain();
+
+            Assert.NotEqual(0, lib.MonitorFileRead(Path.Combine(folder, "none.bin")));
+            Assert.Equal("MonitorFileRead：指定されたバイナリーファイルはありません。", lib.GetLastError());
+
+            // A record that claims to be shorter than its own header.
+            File.WriteAllBytes(Path.Combine(folder, "short.bin"), new byte[] { 0x55, 0xAA, 0x02, 0x00, 0x30 });
+            File.Copy(Path.ChangeExtension(bin, ".jpn"), Path.Combine(folder, "short.jpn"));
+            Assert.NotEqual(0, lib.MonitorFileRead(Path.Combine(folder, "short.bin")));
+
+            // A name file with fewer lines than the file has ports.
+            string[] names = File.ReadAllLines(Path.ChangeExtension(bin, ".jpn"), Encoding.GetEncoding("shift_jis"));
+            File.WriteAllLines(Path.ChangeExtension(bin, ".jpn"), names.Take(20), Encoding.GetEncoding("shift_jis"));
+            Assert.NotEqual(0, lib.MonitorFileRead(bin));
+            Assert.Equal("MonitorFileRead：端子名ファイルの読み込みができませんでした。", lib.GetLastError());
+        }
+
+        [Fact]
+        public void TheNameFileIsTheOneBesideTheMonitorFile()
+        {
+            string bin = MonitorProject.Write(MonitorProject.NewFolder("plant.v2"), "line1", 2, 1);
+            Dx920Lib.CMain lib = new Dx920Lib.CMain();
+            Assert.Equal(0, lib.MonitorFileRead(bin));
+            Dx920Lib.CMain.ioParam_St port = new Dx920Lib.CMain.ioParam_St();
+            Assert.Equal(0, lib.GetTermIOParam(8, ref port));
+            Assert.Equal("端末08", port._TermName);
+        }
+
+        /// <summary>Dx920Lib connected to the device stand-in, the I/O monitor started on the controller.</summary>
+        private static Dx920Lib.CMain Connect(RfDeviceProcess device)
+        {
+            Dx920Lib.CMain lib = new Dx920Lib.CMain();
+            Assert.Equal(0, lib.MonitorFileRead(MonitorProject.Write(device.Folder, "line1", 2, 2)));
+            string before = Environment.CurrentDirectory;
+            Environment.CurrentDirectory = device.Folder;
+            try
+            {
+                Assert.Equal(0, lib.Open(0, 1, 0, 1));
+            }
+            finally
+            {
+                Environment.CurrentDirectory = before;
+            }
+            Dx920Lib.CMain.MonitorStart_St start = new Dx920Lib.CMain.MonitorStart_St();
+            MonitorProject.ControllerId.CopyTo(start._DeviceID, 0);
+            Assert.Equal(0, lib.IO_MonitorStart(start));
+            return lib;
+        }
+
+        private static int Reports(RfDeviceProcess device, string code)
+        {
+            return Regex.Matches(device.Output, ">> 0f 5a .. 11 .. ff ff ff ff 12 34 56 78 55 aa .. 00 " + code).Count;
+        }
+
+        /// <summary>Waits until the stand-in has sent one more report of the code, and the library has had time to take it.</summary>
+        private static void AfterReport(RfDeviceProcess device, string code, Action action)
+        {
+            int before = Reports(device, code);
+            action();
+            Assert.True(Ui.WaitFor(() => Reports(device, code) > before));
+            Thread.Sleep(300);
+        }
+
+        [Fact]
+        public void IoReportsAreDecodedAndUnchangedOnesNotStockedAgain()
+        {
+            using (RfDeviceProcess device = new RfDeviceProcess())
+            {
+                Dx920Lib.CMain lib = Connect(device);
+                try
+                {
+                    byte[] cont = new byte[30];
+                    byte[] term = new byte[30];
+                    AfterReport(device, "40", () =>
+                    {
+                        device.Command("cont 1 1");
+                        device.Command("cont 16 1");
+                        device.Command("term 3 1");
+                        device.Command("term 12 1");
+                    });
+                    int state = 0;
+                    string contOn = string.Concat(Enumerable.Range(1, 16).Select(p => lib.GetContIO(p, ref state) == 0 ? state.ToString() : "x"));
+                    string termOn = string.Concat(Enumerable.Range(1, 16).Select(p => lib.GetTermIO(p, ref state) == 0 ? state.ToString() : "x"));
+                    Assert.Equal("1000000000000001", contOn);
+                    Assert.Equal("0010000000010000", termOn);
+                    byte[] last = null;
+                    while (lib.IO_Read(cont, term) == 0)
+                    {
+                        last = cont.Take(2).Concat(term.Take(2)).ToArray();
+                    }
+                    Assert.Equal(new byte[] { 0x01, 0x80, 0x04, 0x08 }, last);
+
+                    // The same states once more: decoded, but no new record.
+                    AfterReport(device, "40", () => device.Command("cont 1 1"));
+                    Assert.Equal(1, lib.IO_Read(cont, term));
+
+                    // A change on a terminal alone is a new record.
+                    AfterReport(device, "40", () => device.Command("term 1 1"));
+                    Assert.Equal(0, lib.IO_Read(cont, term));
+                    Assert.Equal(0x05, term[0]);
+                }
+                finally
+                {
+                    lib.Close();
+                }
+            }
+        }
+
+        [Fact]
+        public void IoAndAnalogRecordsAreEachReadWhateverCameFirst()
+        {
+            using (RfDeviceProcess device = new RfDeviceProcess())
+            {
+                Dx920Lib.CMain lib = Connect(device);
+                try
+                {
+                    byte[] cont = new byte[30];
+                    byte[] term = new byte[30];
+                    Thread.Sleep(300);
+                    while (lib.IO_Read(cont, term) == 0)
+                    {
+                    }
+                    device.Command("ad 1 321");
+                    Dx920Lib.CMain.Com_Mon_AD_St ad = new Dx920Lib.CMain.Com_Mon_AD_St();
+                    MonitorProject.ControllerId.CopyTo(ad._DeviceID, 0);
+                    AfterReport(device, "48", () => Assert.Equal(0, lib.AD_MonitorStart(ad)));
+                    AfterReport(device, "40", () => device.Command("cont 5 1"));
+
+                    // The analog record came first; reading the I/O record must not lose it.
+                    Assert.Equal(0, lib.IO_Read(cont, term));
+                    Assert.Equal(0x10, cont[0]);
+                    short[] values = new short[4];
+                    Assert.Equal(0, lib.AD_Read(values, new byte[8]));
+                    Assert.Equal(new short[] { 0x321, 0, 0, 0 }, values);
+                }
+                finally
+                {
+                    lib.Close();
+                }
+            }
+        }
+    }
+}
