@@ -1,6 +1,6 @@
 namespace RFIO_V100.Class
 {
-    class Class_DebugTools
+    public class Class_DebugTools
     {
         /// <summary>
         /// Frame 1 is the immediate caller.

@@ -12,7 +12,7 @@ using RFIO_V100.Dialogs;
 
 namespace RFIO_V100.Class
 {
-    class Class_SystemFile
+    public class Class_SystemFile
     {
         //システム環境情報ファイル名
         const String m_FileName = @"\SignalDesign.csv";
