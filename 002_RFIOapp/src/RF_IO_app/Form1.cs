@@ -392,8 +392,8 @@ namespace RF_IO_app
 
             if (col_num >= 6)
             {
-                m_MonitorTBL[4] = new Monitor_TBL_St(0, 0x10, this, 1, 20, 424, "33");
-                m_MonitorTBL[5] = new Monitor_TBL_St(1, 0x18, this, 1, 174, 424, "41");
+                m_MonitorTBL[4] = new Monitor_TBL_St(0, 0x20, this, 1, 20, 424, "33");
+                m_MonitorTBL[5] = new Monitor_TBL_St(1, 0x28, this, 1, 174, 424, "41");
             }
 
             // Every row of every table is assigned a direction. Rows beyond the device's port
@@ -460,8 +460,8 @@ namespace RF_IO_app
 
             if (col_num >= 6)
             {
-                m_Virtual_MonitorTBL[4] = new Monitor_TBL_St(0, 0x10, this, 1, 390, 424, "33");
-                m_Virtual_MonitorTBL[5] = new Monitor_TBL_St(1, 0x18, this, 1, 544, 424, "41");
+                m_Virtual_MonitorTBL[4] = new Monitor_TBL_St(0, 0x20, this, 1, 390, 424, "33");
+                m_Virtual_MonitorTBL[5] = new Monitor_TBL_St(1, 0x28, this, 1, 544, 424, "41");
             }
 
             for (int i = 0; i < m_Virtual_MonitorTBL.Length * 8; i++)
