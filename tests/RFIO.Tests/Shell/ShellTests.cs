@@ -25,6 +25,11 @@ namespace RFIO.Tests.Shell
                 timer.Start();
                 typeof(Program).GetMethod("Main", BindingFlags.Static | BindingFlags.NonPublic).Invoke(null, null);
                 timer.Dispose();
+                // The process would end here; on the tests' thread the window's timer must not tick on.
+                if (Program.cForm1 != null)
+                {
+                    Program.cForm1.Dispose();
+                }
             }
             finally
             {
