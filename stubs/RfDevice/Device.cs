@@ -17,10 +17,10 @@ namespace RfDevice
     {
         /// <summary>Module settings block (23 bytes): power, channel, RF baud, CS mode, ...</summary>
         public byte[] m_Settings = new byte[23];
-        /// <summary>Model nibble returned by 0x7D: 8 = type 1 (H001), 5 = type 2 (ZB24).</summary>
+        /// <summary>Model nibble: 8 = type 1 (H001), 5 = type 2 (ZB24); the high nibble of the ID's second byte.</summary>
         public int m_Model = 8;
-        /// <summary>This module's own ID (source ID of its replies).</summary>
-        public byte[] m_Id = { 0x00, 0x00, 0x00, 0x01 };
+        /// <summary>This module's own ID, as 0x7D reports it (with the model nibble put in).</summary>
+        public byte[] m_Id = { 0x00, 0x01, 0x23, 0x45 };
         /// <summary>Energy per radio channel (the channel byte written by 0x2A).</summary>
         public Dictionary<int, int> m_Energy = new Dictionary<int, int>();
 
@@ -120,7 +120,7 @@ namespace RfDevice
                 bool handled = false;
                 Command001(words, ref handled);
                 if (!handled) Command002(words, ref handled);
-                if (!handled) Log("unknown command: " + line);
+                Log(handled ? "> " + line : "unknown command: " + line);
             }
             if (line == null)
             {
@@ -187,8 +187,12 @@ namespace RfDevice
             if (handled) return;
             switch (f[3])
             {
-                case 0x7D:      // model probe: the model in the high nibble of byte 13
-                    Reply(f, new byte[] { (byte)(m_Model << 4), 0, 0, 0, 0, 0, 0 });
+                case 0x7D:      // module data: settings block, module ID (model nibble in its 2nd byte), FW ID and version
+                    byte[] data = new byte[m_Settings.Length + 8];
+                    m_Settings.CopyTo(data, 0);
+                    m_Id.CopyTo(data, m_Settings.Length);
+                    data[m_Settings.Length + 1] = (byte)((m_Model << 4) | (m_Id[1] & 0x0F));
+                    Reply(f, data);
                     break;
                 case 0x29:      // settings read
                     Reply(f, m_Settings);
@@ -209,7 +213,7 @@ namespace RfDevice
             }
         }
 
-        /// <summary>Module reply: 0F 5A LEN 00 seq FF FF FF FF id0..id3 payload.</summary>
+        /// <summary>Module reply: 0F 5A LEN 00 seq FF FF FF FF, the request's destination, payload.</summary>
         public void Reply(byte[] request, byte[] payload)
         {
             byte[] f = new byte[13 + payload.Length];
@@ -219,7 +223,7 @@ namespace RfDevice
             f[3] = 0x00;
             f[4] = request[4];
             for (int i = 5; i < 9; i++) f[i] = 0xFF;
-            Array.Copy(m_Id, 0, f, 9, 4);
+            Array.Copy(request, 5, f, 9, 4);
             Array.Copy(payload, 0, f, 13, payload.Length);
             Send(f);
         }

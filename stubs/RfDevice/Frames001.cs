@@ -36,7 +36,7 @@ namespace RfDevice
             byte[] msg = new byte[f.Length - 13];
             Array.Copy(f, 13, msg, 0, msg.Length);
 
-            Send(new byte[] { 0x0F, 0x5A, 0x0D, 0x00, f[4], 0xFF, 0xFF, 0xFF, 0xFF, f[5], f[6], f[7], f[8] });
+            Reply(f, new byte[0]);
 
             int size = msg[2] | msg[3] << 8;
             if (m_Absent001.Contains(id))

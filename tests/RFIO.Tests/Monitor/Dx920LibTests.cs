@@ -139,6 +139,7 @@ namespace RFIO.Tests.Monitor
                     {
                     }
                     device.Command("ad 1 321");
+                    Assert.True(Ui.WaitFor(() => device.Output.Contains("> ad 1 321")));
                     Dx920Lib.CMain.Com_Mon_AD_St ad = new Dx920Lib.CMain.Com_Mon_AD_St();
                     MonitorProject.ControllerId.CopyTo(ad._DeviceID, 0);
                     AfterReport(device, "48", () => Assert.Equal(0, lib.AD_MonitorStart(ad)));
