@@ -137,7 +137,6 @@ namespace RFIO_V100.Forms
         {
             System.Windows.Forms.BindingSource source = new TableBindingSource(this.masterDataSet, tableName, this.components);
             grid = new TableDataGridView();
-            grid.Name = tableName + "DataGridView";
             grid.DataSource = source;
             this.Controls.Add(grid);
             return source;

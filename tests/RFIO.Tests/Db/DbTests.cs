@@ -101,7 +101,6 @@ namespace RFIO.Tests.Db
                 }
                 form.DialogResult = saveAs != null ? DialogResult.OK : messageAnswer;
                 return true;
-                Directory.Delete(dir, true);
             });
         }
 
@@ -206,6 +205,7 @@ namespace RFIO.Tests.Db
                     Assert.Equal(1, screen.FileCmp(99));
                     Assert.Empty(answers.Messages);
                 }
+                Directory.Delete(dir, true);
             });
         }
 
