@@ -126,8 +126,7 @@ namespace RFIO_V100.Forms
             // 
             this.Name = "Form_DB";
             this.ShowInTaskbar = false;
-            // Mono binds a DataGridView to its data only once it has a BindingContext. This form is never shown,
-            // so it is given one here.
+            // Mono の DataGridView は BindingContext を得た時にデータと結び付く。このフォームは表示しないのでここで与える。
             this.BindingContext = new BindingContext();
         }
 
