@@ -46,6 +46,19 @@ namespace RFIO.Tests.Screens
             return true;
         }
 
+        /// <summary>A message box is closed with Yes, or with its first button, so an error fails the test instead of hanging it.</summary>
+        private static bool Dismiss(Form f)
+        {
+            if (Ui.MessageText(f) == null)
+            {
+                return false;
+            }
+            Button[] buttons = f.Controls.OfType<Button>().ToArray();
+            Button button = buttons.FirstOrDefault(b => b.Text == "Yes") ?? buttons.First();
+            f.BeginInvoke((Action)(() => button.PerformClick()));
+            return true;
+        }
+
         /// <summary>Program's singletons and main window, then 新規作成 through the wizard to the 装置構成 screen.</summary>
         private void NewProject()
         {
@@ -63,7 +76,7 @@ namespace RFIO.Tests.Screens
             Program.cMain.init(Program.cForm1);
             Program.cForm1.Show();
             Queue<string> models = new Queue<string>(new[] { "CTL-W", "TRM-W8" });
-            using (Ui.Answer(f =>
+            using (Ui.Answerer user = Ui.Answer(f =>
             {
                 if (f is Dialog_機種選択)
                 {
@@ -82,17 +95,12 @@ namespace RFIO.Tests.Screens
                 {
                     return Click(f, "B_登録");     // 終了
                 }
-                Button yes = f.Controls.OfType<Button>().FirstOrDefault(b => b.Text == "Yes");    // 端末機の登録をおこないます
-                if (yes != null)
-                {
-                    f.BeginInvoke((Action)(() => yes.PerformClick()));
-                }
-                return yes != null;
+                return Dismiss(f);      // 端末機の登録をおこないます: Yes
             }))
             {
                 Assert.True(Ui.WaitFor(() => Program.cMain.m_cForm_00009 != null && Program.cMain.m_cForm_00009.Visible));
                 Ui.Find<Button>(Program.cMain.m_cForm_00009, "button1").PerformClick();
-                Assert.True(Ui.WaitFor(() => Program.cMain.m_cForm_00210 != null && Program.cMain.m_cForm_00210.Visible, 60000));
+                Assert.True(Ui.WaitFor(() => Program.cMain.m_cForm_00210 != null && Program.cMain.m_cForm_00210.Visible, 60000), string.Join("\n", user.Messages));
             }
         }
 
@@ -136,6 +144,10 @@ namespace RFIO.Tests.Screens
             List<string> offered = null;
             using (Ui.Answer(f =>
             {
+                if (!(f is Dialog_配線設計選択_01))
+                {
+                    return Dismiss(f);
+                }
                 DataGridView list = Ui.Find<DataGridView>(f, "dGv2");
                 offered = list.Rows.Cast<DataGridViewRow>().Select(r => r.Cells["名称"].Value + "/" + r.Cells["端子名称"].Value).ToList();
                 return Click(f, "B_戻る");
@@ -153,7 +165,7 @@ namespace RFIO.Tests.Screens
             {
                 NewProject();
                 Form_00230 screen = ShowTerminal(DesignNode("制御機", 0));
-                using (Ui.Answer(f =>
+                using (Ui.Answerer user = Ui.Answer(f =>
                 {
                     if (f is Dialog_配線設計選択_01)
                     {
@@ -162,6 +174,10 @@ namespace RFIO.Tests.Screens
                         list.CurrentCell = row.Cells["端子名称"];
                         return Click(f, "B_次へ");
                     }
+                    if (!(f is Dialog_入力信号パラメータ変更))
+                    {
+                        return Dismiss(f);
+                    }
                     Ui.Find<CheckBox>(f, "CB_Down").Checked = false;
                     Ui.Find<RadioButton>(f, "RB_Alt").Checked = true;
                     Ui.Find<RadioButton>(f, "RB_禁止").Checked = true;
@@ -169,6 +185,7 @@ namespace RFIO.Tests.Screens
                 }))
                 {
                     Program.cForm1.treeView1.ContextMenuStrip.Items[0].PerformClick();     // 伝達先追加
+                    Assert.Empty(user.Messages);
                 }
 
                 DataGridViewRow shown = screen.dGv1.Rows[0];
