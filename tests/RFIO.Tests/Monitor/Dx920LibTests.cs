@@ -89,14 +89,12 @@ namespace RFIO.Tests.Monitor
                 {
                     byte[] cont = new byte[30];
                     byte[] term = new byte[30];
-                    AfterReport(device, "40", () =>
-                    {
-                        device.Command("cont 1 1");
-                        device.Command("cont 16 1");
-                        device.Command("term 3 1");
-                        device.Command("term 12 1");
-                    });
+                    device.Command("cont 1 1");
+                    device.Command("cont 16 1");
+                    device.Command("term 3 1");
+                    device.Command("term 12 1");
                     int state = 0;
+                    Assert.True(Ui.WaitFor(() => lib.GetTermIO(12, ref state) == 0 && state == 1));
                     string contOn = string.Concat(Enumerable.Range(1, 16).Select(p => lib.GetContIO(p, ref state) == 0 ? state.ToString() : "x"));
                     string termOn = string.Concat(Enumerable.Range(1, 16).Select(p => lib.GetTermIO(p, ref state) == 0 ? state.ToString() : "x"));
                     Assert.Equal("1000000000000001", contOn);
@@ -129,6 +127,7 @@ namespace RFIO.Tests.Monitor
         {
             using (RfDeviceProcess device = new RfDeviceProcess())
             {
+                device.Command("ad 1 321");
                 Dx920Lib.CMain lib = Connect(device);
                 try
                 {
@@ -138,7 +137,6 @@ namespace RFIO.Tests.Monitor
                     while (lib.IO_Read(cont, term) == 0)
                     {
                     }
-                    device.Command("ad 1 321");
                     Dx920Lib.CMain.Com_Mon_AD_St ad = new Dx920Lib.CMain.Com_Mon_AD_St();
                     MonitorProject.ControllerId.CopyTo(ad._DeviceID, 0);
                     AfterReport(device, "48", () => Assert.Equal(0, lib.AD_MonitorStart(ad)));
