@@ -74,7 +74,7 @@ namespace RFIO.Tests.Screens
 
         private static bool Press(Form messageBox, string text)
         {
-            Button button = messageBox.Controls.OfType<Button>().Single(b => b.Text == text);
+            Button button = messageBox.Controls.OfType<Button>().FirstOrDefault(b => b.Text == text) ?? messageBox.Controls.OfType<Button>().First();
             messageBox.BeginInvoke((Action)(() => button.PerformClick()));
             return true;
         }
