@@ -25,10 +25,11 @@ namespace RFIO.Tests.Shell
                 timer.Start();
                 typeof(Program).GetMethod("Main", BindingFlags.Static | BindingFlags.NonPublic).Invoke(null, null);
                 timer.Dispose();
-                // The process would end here; on the tests' thread the window's timer must not tick on.
+                // Application.Exit closes the window inside its timer's tick, which then starts the timer
+                // again. The process would end here; on the tests' thread the timer must not tick on.
                 if (Program.cForm1 != null)
                 {
-                    Program.cForm1.Dispose();
+                    ((Timer)typeof(Form1).GetField("timer1", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(Program.cForm1)).Stop();
                 }
             }
             finally
