@@ -1017,6 +1017,7 @@ namespace RFIO_V100.Class
                             case 8:
                                 if (EndProc() == 1)
                                 {
+                                    frm.panel4.Visible = true;
                                     frm.DisplayOff();
                                     Program.cForm1.treeView1.Visible = true;
                                     Program.cMainLib.TreeInit(2);

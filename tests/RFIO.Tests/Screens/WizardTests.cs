@@ -139,6 +139,14 @@ namespace RFIO.Tests.Screens
                 Assert.Contains("親機", tree);
                 Assert.Contains("子機A", tree);
                 Assert.Contains("子機B", tree);
+
+                // Closing the design, unsaved, goes back to the start menu with its buttons.
+                using (Ui.Answer(f => Ui.MessageText(f) != null && Press(f, Ui.MessageText(f).Contains("保存") ? "No" : "Yes")))
+                {
+                    Program.cForm1.PutKey(999, 1);
+                    Assert.True(Ui.WaitFor(() => Program.cMain.m_stareg[0] == cMainLoop.m_STARTUP && Program.cMain.m_cForm_00009.Visible));
+                    Assert.True(Ui.Find<Button>(Program.cMain.m_cForm_00009, "button1").Visible);
+                }
             });
         }
 
