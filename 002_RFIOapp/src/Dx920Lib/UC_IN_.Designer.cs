@@ -54,6 +54,6 @@ namespace Dx920Lib
 
         #endregion
 
-        private System.Windows.Forms.Label label1;
+        protected System.Windows.Forms.Label label1;
     }
 }
