@@ -56,9 +56,14 @@ namespace RF_IO_app
 
         /// <summary>
         /// ログ保存開始　新しいファイルには見出し行を書く（既存ファイルには追記）
+        /// 保存開始前に蓄積された受信データは書かない
         /// </summary>
         public void LogSaveStart(string _file_name)
         {
+            byte[] io = new byte[Dx920Lib.CMain.MAX_IO_AREA_C];
+            while (Program.Dx920Lib.IO_Read(io, io) == 0) { }
+            while (Program.Dx920Lib.AD_Read(new short[4], new byte[8]) == 0) { }
+
             bool newFile = !File.Exists(_file_name) || new FileInfo(_file_name).Length == 0;
 
             log_stream_writer = new StreamWriter(_file_name, true, Encoding.GetEncoding("shift_jis"));
