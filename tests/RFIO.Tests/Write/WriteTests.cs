@@ -144,5 +144,54 @@ namespace RFIO.Tests.Write
                 Assert.Equal("12-34-56-78: 30|AA-BB-CC-01: 30", Written(device));
             }
         }
+
+        [Fact]
+        public void DeviceCheckShowsTheModuleAndWritesItsChannel()
+        {
+            using (RfDeviceProcess h001 = new RfDeviceProcess("--model", "8", "--id", "12-84-56-78"))
+            using (RfDeviceProcess zb24 = new RfDeviceProcess("--model", "5", "--id", "12-54-56-78"))
+            {
+                Ui.Run(() =>
+                {
+                    WriteProject.Create(h001.Folder);
+                    Form_00310 form = Screen(h001.PortPath);
+                    Button check = Ui.Find<Button>(form, "button5");
+                    string shown = null;
+                    using (Ui.Answerer answers = Ui.Answer(f =>
+                    {
+                        if (Ui.MessageText(f) != null)
+                        {
+                            f.DialogResult = DialogResult.OK;
+                            return true;
+                        }
+                        shown = f.GetType().Name + " " + Ui.Find<TextBox>(f, "text1").Text;
+                        // The dialog's own buttons, from its own message loop: H001 設定書込 with channel 11, then 閉じる.
+                        f.BeginInvoke((Action)(() =>
+                        {
+                            if (f is RFIO_V100.Dialogs.Dialog_H001Contol)
+                            {
+                                Ui.Find<ComboBox>(f, "combo1").SelectedIndex = 11;
+                                Ui.Find<Button>(f, "button1").PerformClick();
+                            }
+                            Ui.Find<Button>(f, "button2").PerformClick();
+                        }));
+                        return true;
+                    }))
+                    {
+                        check.PerformClick();
+                        Assert.Equal("Dialog_H001Contol 12-84-56-78", shown);
+                        Assert.Equal(new[] { "メッセージ: 設定を書き込みました。" }, answers.Messages);
+
+                        // Model 5 opens the ZB24 dialog instead (it only reads the settings).
+                        Ui.Find<ComboBox>(form, "cb_Port").Text = zb24.PortPath;
+                        check.PerformClick();
+                        Assert.Equal("Dialog_ZB24Contol 12-54-56-78", shown);
+                    }
+                    form.Frm310_PortClose();
+                });
+                // 0x2A: power 0, channel 11 (0x0b), RF baud 7, CS mode 1.
+                Assert.True(Ui.WaitFor(() => h001.Output.Contains(" settings 00 0b 07 01 ")), h001.Output);
+            }
+        }
     }
 }
