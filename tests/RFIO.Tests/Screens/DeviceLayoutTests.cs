@@ -1,0 +1,72 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using RFIO_V100;
+using RFIO_V100.Dialogs;
+using Xunit;
+
+namespace RFIO.Tests.Screens
+{
+    /// <summary>The 装置構成 screen as cMainLoop opens it on a new project, and what its edits leave in the working database.</summary>
+    public class DeviceLayoutTests : NewProjectFixture
+    {
+        [Fact]
+        public void RenameDisableAddAndDeleteReachTheWorkingDatabase()
+        {
+            Ui.Run(() =>
+            {
+                NewProject();
+                DataGridView grid = Program.cMain.m_cForm_00210.dGv1;
+                ToolStripItemCollection menu = grid.ContextMenuStrip.Items;     // 装置追加, 装置削除, 装置情報登録編集
+                Queue<string> added = new Queue<string>(new[] { "子機B", "子機C" });
+                using (Ui.Answerer user = Ui.Answer(f =>
+                {
+                    if (f is Dialog_機種選択)      // 装置追加's wizard: model and name of the new terminal
+                    {
+                        Ui.Find<ListBox>(f, "listBox1").SelectedItem = "TRM-W8";
+                        Ui.Find<TextBox>(f, "textBox1").Text = added.Dequeue();
+                        return Click(f, "B_次へ");
+                    }
+                    if (f is Dialog_環境設定)      // the terminal's own dialog renames it; the wizard's keeps its settings
+                    {
+                        TextBox name = Ui.Find<TextBox>(f, "text2");
+                        name.Text = name.Text == "子機" ? "子機A" : name.Text;
+                        return Click(f, "button1");
+                    }
+                    if (f is Dialog_新規端子登録)
+                    {
+                        return Click(f, new[] { "B_登録", "B_登録2", "B_登録3" }.First(n => Ui.Find<Button>(f, n).Visible));
+                    }
+                    return Dismiss(f);      // 端末無線機を削除します: Yes
+                }))
+                {
+                    grid.CurrentCell = grid["名称", 1];
+                    menu[2].PerformClick();     // 装置情報登録編集 on 子機
+                    // 有効 off for 子機A: a click on its 有無 cell, as the grid raises it.
+                    typeof(DataGridView).GetMethod("OnCellMouseUp", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(grid,
+                        new object[] { new DataGridViewCellMouseEventArgs(grid.Columns["有無"].Index, 1, 5, 5, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0)) });
+                    foreach (int rows in new[] { 3, 4 })
+                    {
+                        menu[0].PerformClick();     // 装置追加
+                        Assert.True(Ui.WaitFor(() => grid.Rows.Count == rows, 60000), string.Join("\n", user.Messages));
+                    }
+                    grid.CurrentCell = grid["名称", 3];
+                    menu[1].PerformClick();     // 装置削除 of 子機C
+                    Assert.Equal(new[] { "メッセージ: 端末無線機を削除します、よろしいですか？" }, user.Messages);
+                }
+
+                DataRowView[] devices = Program.cDBOpretion.GetDataView("配線設計_登録").Cast<DataRowView>().ToArray();
+                Assert.Equal(new[] { "親機/CTL-W/1", "子機A/TRM-W8/0", "子機B/TRM-W8/1", "*/*/0" }, devices.Select(r => r["名称"] + "/" + r["型名"] + "/" + r["有無"]));
+                // The added terminal's eight ports, and the deleted one's marked as deleted (型名/名称).
+                DataRowView[] ports = Program.cDBOpretion.GetDataView("配線設計_設定").Cast<DataRowView>().ToArray();
+                Func<DataRowView, IEnumerable<string>> portsOf = device => ports
+                    .Where(p => p["配線設計_登録ID"].Equals(device["RFIO装置登録ID"])).Select(p => p["型名"] + "/" + p["名称"]);
+                Assert.Equal(Enumerable.Repeat("/", 8), portsOf(devices[2]));
+                Assert.Equal(Enumerable.Repeat("*/*", 8), portsOf(devices[3]));
+            });
+        }
+    }
+}
