@@ -12,9 +12,9 @@ using Xunit;
 namespace RFIO.Tests.Screens
 {
     /// <summary>
-    /// A working folder of its own with its own Master.ini (controller CTL-W 親機: PI001-PI008 in,
-    /// PO009-PO016 out; terminal TRM-W8 子機: PI001-PI004 in, PO005-PO008 out), and 新規作成 through the
-    /// wizard as cMainLoop runs it.
+    /// A working folder of its own with its own Master.ini (by default controller CTL-W 親機: PI001-PI008 in,
+    /// PO009-PO016 out; terminal TRM-W8 子機: PI001-PI004 in, PO005-PO008 out), the program's start, and
+    /// 新規作成 through the wizard as cMainLoop runs it.
     /// </summary>
     public abstract class NewProjectFixture : IDisposable
     {
@@ -22,12 +22,16 @@ namespace RFIO.Tests.Screens
         private readonly string m_OldDir = Environment.CurrentDirectory;
 
         protected NewProjectFixture()
+            : this("[IO-FREE]\r\nDM_LIST=C1\r\nC1=0,40,CTL-W,1,2,親機,1,0,,,,,," + new string(',', 22) + "\r\n"
+                + "DT_LIST=T1\r\nT1=0,8,TRM-W8,1,1,子機,1,1,1,1,0,0,0,0" + new string(',', 22) + "\r\n")
+        {
+        }
+
+        /// <summary>The working folder with the given Master.ini.</summary>
+        protected NewProjectFixture(string masterIni)
         {
             Directory.CreateDirectory(m_Dir);
-            string blanks = new string(',', 22);
-            File.WriteAllText(Path.Combine(m_Dir, "Master.ini"),
-                "[IO-FREE]\r\nDM_LIST=C1\r\nC1=0,40,CTL-W,1,2,親機,1,0,,,,,," + blanks + "\r\n"
-                + "DT_LIST=T1\r\nT1=0,8,TRM-W8,1,1,子機,1,1,1,1,0,0,0,0" + blanks + "\r\n", new UTF8Encoding(false));
+            File.WriteAllText(Path.Combine(m_Dir, "Master.ini"), masterIni, new UTF8Encoding(false));
             Environment.CurrentDirectory = m_Dir;
         }
 
@@ -37,6 +41,7 @@ namespace RFIO.Tests.Screens
             Directory.Delete(m_Dir, true);
         }
 
+        /// <summary>Clicks the button later, from the message loop, so the click's own dialogs open outside the answer.</summary>
         protected static bool Click(Form form, string name)
         {
             Button button = Ui.Find<Button>(form, name);
@@ -57,22 +62,31 @@ namespace RFIO.Tests.Screens
             return true;
         }
 
-        /// <summary>Program's singletons and main window, then 新規作成 through the wizard to the 装置構成 screen.</summary>
-        protected void NewProject()
+        /// <summary>The singletons as Program.Main makes them; with a main window when asked.</summary>
+        protected void StartProgram(bool window)
         {
             Program.cDebugTools = new Class_DebugTools();
             Program.cDef = new Def();
             Program.cSystemFile = new Class_SystemFile();
             Program.cSystemFile.UseDataDirectory1 = m_Dir;
             Program.cIniFile = new Class_IniFile(".\\", "Master.ini");
-            Program.cIniFile.Init();
+            Assert.Equal(1, Program.cIniFile.Init());
             Program.cDBOpretion = new Class_DB_Operation();
             Program.cMainLib = new Class_MainLIB();
             Program.cComIF = new Class_ComIF();
             Program.cMain = new cMainLoop();
-            Program.cForm1 = new Form1();
-            Program.cMain.init(Program.cForm1);
-            Program.cForm1.Show();
+            if (window)
+            {
+                Program.cForm1 = new Form1();
+                Program.cMain.init(Program.cForm1);
+                Program.cForm1.Show();
+            }
+        }
+
+        /// <summary>Program's singletons and main window, then 新規作成 through the wizard to the 装置構成 screen.</summary>
+        protected void NewProject()
+        {
+            StartProgram(true);
             Queue<string> models = new Queue<string>(new[] { "CTL-W", "TRM-W8" });
             using (Ui.Answerer user = Ui.Answer(f =>
             {

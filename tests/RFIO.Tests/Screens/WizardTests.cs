@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
-using System.IO;
 using System.Linq;
-using System.Text;
 using System.Windows.Forms;
 using RFIO_V100;
 using RFIO_V100.Class;
@@ -15,61 +13,19 @@ namespace RFIO.Tests.Screens
     /// The new-project wizard as cMainLoop runs it, its dialogs answered as a user would, in a working
     /// folder of its own with its own Master.ini.
     /// </summary>
-    public class WizardTests : IDisposable
+    public class WizardTests : NewProjectFixture
     {
-        private readonly string m_Dir = Path.Combine(Path.GetTempPath(), "rfio-wizard-" + Guid.NewGuid().ToString("N"));
-        private readonly string m_OldDir = Environment.CurrentDirectory;
-
         public WizardTests()
-        {
-            Directory.CreateDirectory(m_Dir);
             // 機種キー=固定,Type,型名,Unit数,Slot数,名称,方向0～方向29
-            File.WriteAllText(Path.Combine(m_Dir, "Master.ini"),
-                "[IO-FREE]\r\nDM_LIST=C1\r\nC1=" + Entry("0,40,CTL-A,1,3,親機", 1, 0, 1) + "\r\n"
+            : base("[IO-FREE]\r\nDM_LIST=C1\r\nC1=" + Entry("0,40,CTL-A,1,3,親機", 1, 0, 1) + "\r\n"
                 + "DT_LIST=T1,T2\r\nT1=" + Entry("0,8,TRM-A8,1,1,子機8", 1, 1, 0, 0, 1, 1, 0, 0) + "\r\n"
-                + "T2=" + Entry("0,16,TRM-A16,1,2,子機16", 0, 0, 0, 0, 0, 0, 0, 0, 1, 1, 1, 1, 1, 1, 1, 1) + "\r\n",
-                new UTF8Encoding(false));
-            Environment.CurrentDirectory = m_Dir;
-        }
-
-        public void Dispose()
+                + "T2=" + Entry("0,16,TRM-A16,1,2,子機16", 0, 0, 0, 0, 0, 0, 0, 0, 1, 1, 1, 1, 1, 1, 1, 1) + "\r\n")
         {
-            Environment.CurrentDirectory = m_OldDir;
-            Directory.Delete(m_Dir, true);
         }
 
         private static string Entry(string head, params int[] dirs)
         {
             return head + "," + string.Join(",", dirs.Select(d => d.ToString()).Concat(Enumerable.Repeat("", 30 - dirs.Length)));
-        }
-
-        /// <summary>The singletons as Program.Main makes them; with a main window when asked.</summary>
-        private void StartProgram(bool window)
-        {
-            Program.cDebugTools = new Class_DebugTools();
-            Program.cDef = new Def();
-            Program.cSystemFile = new Class_SystemFile();
-            Program.cSystemFile.UseDataDirectory1 = m_Dir;
-            Program.cIniFile = new Class_IniFile(".\\", "Master.ini");
-            Assert.Equal(1, Program.cIniFile.Init());
-            Program.cDBOpretion = new Class_DB_Operation();
-            Program.cMainLib = new Class_MainLIB();
-            Program.cComIF = new Class_ComIF();
-            Program.cMain = new cMainLoop();
-            if (window)
-            {
-                Program.cForm1 = new Form1();
-                Program.cMain.init(Program.cForm1);
-                Program.cForm1.Show();
-            }
-        }
-
-        /// <summary>Clicks the button later, from the message loop, so the click's own dialogs open outside the answer.</summary>
-        private static bool Click(Form form, string name)
-        {
-            Button button = Ui.Find<Button>(form, name);
-            form.BeginInvoke((Action)(() => button.PerformClick()));
-            return true;
         }
 
         private static bool Press(Form messageBox, string text)
