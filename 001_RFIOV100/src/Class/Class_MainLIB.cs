@@ -228,7 +228,7 @@ namespace RFIO_V100.Class
                         tree1Key += 1;
                         MemoStr = tree1Key + "," + gr_font + ",," + MyNo + "," + Level;
                     }
-                    else if (i == 1)
+                    else if (_tn1.Nodes.Count == 1)
                     {
                         MemoStr = tree1Key + ",端末機,," + MyNo + "," + 1;
                         tn_Kata = _tn1.Nodes.Add(MemoStr, "端末機", Level + 1);

@@ -2309,12 +2309,15 @@ namespace RFIO_V100.Dialogs
 
         private void calSlotNum()
         {
-            // Types 16, 24, 32, 40 and any other value go to calSlotNum40. Type 8 has a fixed
+            // Types 24, 32, 40 and any other value go to calSlotNum40. Type 8 has a fixed
             // total and recomputes nothing.
             switch (m_type)
             {
                 case 8:
                     calSlotNum8();
+                    break;
+                case 16:
+                    calSlotNum16();
                     break;
                 case 80:
                     calSlotNum80();

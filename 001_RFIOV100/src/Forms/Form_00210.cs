@@ -717,7 +717,7 @@ namespace RFIO_V100.Forms
                     this.ChgFlag2 = 1;
                 }
             }
-            if (this.m_Edit_DEL == 1)
+            if (this.m_Edit_DEL != 0)
             {
                 this.ChgFlag2 = 1;
             }
@@ -802,8 +802,8 @@ namespace RFIO_V100.Forms
                     MessageBox.Show("制御無線機は削除できません。", "メッセージ", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                     return;
                 }
-                // GetSoutiNum counts every row, including hidden deleted ones. Deletion is refused
-                // while the grid holds two rows or fewer.
+                // GetSoutiNum counts the devices not deleted, the control radio included. Deletion
+                // is refused while only one terminal unit is left.
                 if (soutiNum <= 2)
                 {
                     MessageBox.Show("削除できません。\n\r最低１個の端末無線機は必要です。", "メッセージ", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
@@ -889,7 +889,7 @@ namespace RFIO_V100.Forms
         }
         private int GetSoutiNum()
         {
-            return dGv1.RowCount;
+            return GetEquipmentCount() + 1;
         }
         /// <summary>
         /// This returns "" when a row already has this 名称. It returns name unchanged when no row

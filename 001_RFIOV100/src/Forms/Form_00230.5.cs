@@ -222,7 +222,7 @@ namespace RFIO_V100.Forms
                                     // numbers and the raw PARAM and OPTION values. The helper
                                     // below turns these into the visible setting columns.
                                     dGv1["ID", wp].Value = Convert.ToUInt32(MS_dvM[0]["配線設計_登録ID"]);
-                                    dGv1["出力端子MYNO", wp].Value = MYNOM.ToString();
+                                    dGv1["出力端子MYNO", wp].Value = (Sel == 4 || Sel == 5 ? MYNOM : MyNo).ToString();
 
                                     //Val1
                                     int PARAM1 = Convert.ToInt32(S_dv2[i]["PARAM1"]);
@@ -240,7 +240,7 @@ namespace RFIO_V100.Forms
                                     int OPT2 = Convert.ToInt32(S_dv2[i]["OPTION2_STR"]);
                                     dGv1["OPT1", wp].Value = OPT2.ToString();
 
-                                    dGv1["入力端子MYNO", wp].Value = MyNo.ToString();
+                                    dGv1["入力端子MYNO", wp].Value = (Sel == 4 || Sel == 5 ? MyNo : MYNOM).ToString();
                                     dGv1["MYNO", wp].Value = S_dv2[i]["MYNO"].ToString();
 
                                     // 番号セット

@@ -66,6 +66,18 @@ namespace RFIO.Tests.Screens
                     .Where(p => p["配線設計_登録ID"].Equals(device["RFIO装置登録ID"])).Select(p => p["型名"] + "/" + p["名称"]);
                 Assert.Equal(Enumerable.Repeat("/", 8), portsOf(devices[2]));
                 Assert.Equal(Enumerable.Repeat("*/*", 8), portsOf(devices[3]));
+
+                // 装置削除 of 子機A: 子機B stays under 端末機 in the tree, and 子機B, the last terminal, is refused.
+                using (Ui.Answerer user = Ui.Answer(Dismiss))
+                {
+                    grid.CurrentCell = grid["名称", 1];
+                    menu[1].PerformClick();
+                    Assert.Equal(new[] { "制御機: 親機", "端末機: 子機B" }, Program.cForm1.m_TN.Nodes[0].Nodes.Cast<TreeNode>()     // 登録装置
+                        .Select(n => n.Text + ": " + string.Join(", ", n.Nodes.Cast<TreeNode>().Select(d => d.Text))));
+                    grid.CurrentCell = grid["名称", 2];
+                    menu[1].PerformClick();
+                    Assert.Equal(new[] { "メッセージ: 端末無線機を削除します、よろしいですか？", "メッセージ: 削除できません。\n\r最低１個の端末無線機は必要です。" }, user.Messages);
+                }
             });
         }
     }

@@ -112,6 +112,14 @@ namespace RFIO.Tests.Screens
 
                 // The destination is not offered a second time.
                 Assert.DoesNotContain("子機/PO005", Offered(() => Ui.Find<Button>(screen, "button3").PerformClick()));
+
+                // On 子機's node, 表示選択 端子番号 with 出力端子から only (pattern 3): each side shows its own terminal's number.
+                Program.cForm1.treeView1.SelectedNode = DesignNode("端末機", 0).Parent.Parent;
+                Ui.Find<CheckBox>(screen, "checkBox2").Checked = true;
+                Ui.Find<CheckBox>(screen, "checkBox1").Checked = false;
+                Ui.Find<RadioButton>(screen, "radioButton2").PerformClick();
+                DataGridViewRow po005 = screen.dGv1.Rows.Cast<DataGridViewRow>().Single(r => (string)r.Cells["端子名称out"].Value == "PO005");
+                Assert.Equal(new object[] { "PI001", 1, "PO005", 5 }, new[] { "端子名称in", "InTno", "端子名称out", "OutTno" }.Select(c => po005.Cells[c].Value).ToArray());
             });
         }
 
