@@ -53,6 +53,7 @@ namespace RfDevice
                     case "name": name = value; break;
                     case "model": device.m_Model = Convert.ToInt32(value, 16); break;
                     case "id": device.m_Id = ParseId(value); break;
+                    case "settings": ParseId(value).CopyTo(device.m_Settings, 0); break;
                     case "energy":
                         foreach (string pair in value.Split(','))
                         {

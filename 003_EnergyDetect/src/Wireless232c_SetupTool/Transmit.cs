@@ -495,13 +495,13 @@ namespace Wireless232c_SetupTool
             this.SendRemote_cp[13] = 0;
             this.m_Com.ReadFlash();
             this.m_Com.DirctSend(this.SendRemote_cp, (byte)len);
-            // Only type 1 replies are copied into Command2ABuf_cp here. For type 2, Trs_Send2A
-            // relies on whatever the buffer already holds.
+            // The reply's settings block (23 bytes for type 1, 22 for type 2) is copied into
+            // Command2ABuf_cp, which Trs_Send2A sends back.
             if (this.CmdRecv2(0) == 1)
             {
-                if (this.m_H001_ZB24 == 1)
+                if (this.m_H001_ZB24 == 1 || this.m_H001_ZB24 == 2)
                 {
-                    for (int i = 0; i < 23; i++)
+                    for (int i = 0; i < (this.m_H001_ZB24 == 1 ? 23 : 22); i++)
                     {
                         this.Command2ABuf_cp[i] = this.m_Com.m_RecvBuf[i + 13];
                     }

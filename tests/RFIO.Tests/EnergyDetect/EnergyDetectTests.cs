@@ -52,6 +52,26 @@ namespace RFIO.Tests.EnergyDetect
         }
 
         [Fact]
+        public void ScanOnAZb24KeepsTheModulesOtherSettings()
+        {
+            // A type 2 block: channel, RF baud 7, then the module's other settings, which the scan sends back as read.
+            string others = "11-22-33-44-55-66-77-88-99-aa-bb-cc-dd-ee-f0-f1-f2-f3-f4-f5-f6";
+            using (RfDeviceProcess device = new RfDeviceProcess("--model", "5", "--settings", "0a-07-" + others))
+            {
+                Ui.Run(() =>
+                {
+                    global::EnergyDetect.Form1 main;
+                    FormEnergyDetect view = ShowView(out main);
+                    Open(view, device.PortPath);
+                    Assert.Equal("ZB24", Ui.Find<Label>(view, "l_Type").Text);
+                    Ui.Find<Button>(view, "b_Start").PerformClick();
+                    main.Close();
+                });
+                Assert.Contains("settings 0f 07 " + others.Replace('-', ' '), device.Output);
+            }
+        }
+
+        [Fact]
         public void StopEndsTheScanAndClosingReleasesThePort()
         {
             using (RfDeviceProcess device = new RfDeviceProcess())
