@@ -26,27 +26,34 @@ namespace RFIO.Tests.EnergyDetect
             Ui.Find<Button>(view, "b_Open").PerformClick();
         }
 
+        /// <summary>接続 on the stand-in's port (the module type shown must be the one given), then 測定開始; the list's rows as "channel=energy".</summary>
+        private static string[] Scan(RfDeviceProcess device, string type)
+        {
+            string[] rows = null;
+            Ui.Run(() =>
+            {
+                global::EnergyDetect.Form1 main;
+                FormEnergyDetect view = ShowView(out main);
+                Open(view, device.PortPath);
+                Assert.Equal(type, Ui.Find<Label>(view, "l_Type").Text);
+
+                Ui.Find<Button>(view, "b_Start").PerformClick();
+
+                ListView list = Ui.Find<ListView>(view, "lv_ED");
+                rows = list.Items.Cast<ListViewItem>().Select(i => i.SubItems[0].Text + "=" + i.SubItems[1].Text).ToArray();
+                main.Close();
+            });
+            return rows;
+        }
+
         [Fact]
         public void ScanListsTheEnergyOfEachRotaryChannel()
         {
             // Radio channel = rotary channel + 24 in CS mode 0; the stand-in reports its own value per channel.
             using (RfDeviceProcess device = new RfDeviceProcess("--energy", "24=11,25=22,33=90,39=99"))
             {
-                Ui.Run(() =>
-                {
-                    global::EnergyDetect.Form1 main;
-                    FormEnergyDetect view = ShowView(out main);
-                    Open(view, device.PortPath);
-                    Assert.Equal("H001", Ui.Find<Label>(view, "l_Type").Text);
-
-                    Ui.Find<Button>(view, "b_Start").PerformClick();
-
-                    ListView list = Ui.Find<ListView>(view, "lv_ED");
-                    string[] rows = list.Items.Cast<ListViewItem>().Select(i => i.SubItems[0].Text + "=" + i.SubItems[1].Text).ToArray();
-                    Assert.Equal(new[] { "0=11", "1=22", "2=0", "3=0", "4=0", "5=0", "6=0", "7=0", "8=0", "9=90",
-                        "A=0", "B=0", "C=0", "D=0", "E=0", "F=99" }, rows);
-                    main.Close();
-                });
+                Assert.Equal(new[] { "0=11", "1=22", "2=0", "3=0", "4=0", "5=0", "6=0", "7=0", "8=0", "9=90",
+                    "A=0", "B=0", "C=0", "D=0", "E=0", "F=99" }, Scan(device, "H001"));
                 Assert.Contains("settings 03 27 07 05", device.Output);
             }
         }
@@ -58,15 +65,7 @@ namespace RFIO.Tests.EnergyDetect
             string others = "11-22-33-44-55-66-77-88-99-aa-bb-cc-dd-ee-f0-f1-f2-f3-f4-f5-f6";
             using (RfDeviceProcess device = new RfDeviceProcess("--model", "5", "--settings", "0a-07-" + others))
             {
-                Ui.Run(() =>
-                {
-                    global::EnergyDetect.Form1 main;
-                    FormEnergyDetect view = ShowView(out main);
-                    Open(view, device.PortPath);
-                    Assert.Equal("ZB24", Ui.Find<Label>(view, "l_Type").Text);
-                    Ui.Find<Button>(view, "b_Start").PerformClick();
-                    main.Close();
-                });
+                Scan(device, "ZB24");
                 Assert.Contains("settings 0f 07 " + others.Replace('-', ' '), device.Output);
             }
         }
