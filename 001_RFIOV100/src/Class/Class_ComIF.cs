@@ -487,10 +487,10 @@ namespace RFIO_V100.Class
                         if (m_ComPort.BytesToRead >= 3)
                         {
                             m_ComPort.Read(m_RecvBuf, m_recv_len, 2);
-                            // The frame is accepted when either start byte matches. If neither
-                            // matches, those 2 bytes are dropped and the next call reads the
+                            // The frame is accepted only when both start bytes match. Otherwise
+                            // those 2 bytes are dropped and the next call reads the
                             // following 2.
-                            if ((m_RecvBuf[0] == 0x0f) || (m_RecvBuf[1] == 0x5A))
+                            if ((m_RecvBuf[0] == 0x0f) && (m_RecvBuf[1] == 0x5A))
                             {
                                 m_recv_len += 2;
                                 m_ComPort.Read(m_RecvBuf, m_recv_len, 1);
