@@ -1634,8 +1634,8 @@ namespace RFIO_V100.Class
             int MaxRow = _dgv3.Rows.Count;
             for (int i = 0; i < MaxRow; ++i)
             {
-                if (_dgv3.Rows[i].Cells["型名"].Value.ToString() != "*" &&
-                                    _dgv3.Rows[i].Cells["名称"].Value.ToString() != "*")
+                if (_dgv3.Rows[i].Cells["型名"].Value != null &&
+                                    _dgv3.Rows[i].Cells["名称"].Value != null)
                 {
                     string RegId = _dgv3.Rows[i].Cells["配線設計_登録ID"].Value.ToString();
                     int UnitNum = System.Convert.ToInt32(_dgv3.Rows[i].Cells["Unit番号"].Value);
