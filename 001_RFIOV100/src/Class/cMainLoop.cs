@@ -452,8 +452,8 @@ namespace RFIO_V100.Class
                         IsUpdate = 1;
                         if (NewCreate == 1)
                         {
-                            // cnt keeps 1 unless this prompt runs. It is only tested again on the
-                            // cancel path.
+                            // cnt keeps 1 unless this prompt runs. A save that does not complete
+                            // leaves it 0, and the open then stops once a file is chosen.
                             cnt = frm.SaveOrNot(0, 1);
                         }
                         Program.cMainLib.FEVent_DataLog_Prc2();
@@ -490,7 +490,11 @@ namespace RFIO_V100.Class
                     {
                         if (NewCreate == 0)
                         {
-                            frm.SaveOrNot(0, 1);
+                            cnt = frm.SaveOrNot(0, 1);
+                        }
+                        if (cnt != 1)
+                        {
+                            return;
                         }
                     }
                     else
@@ -3156,8 +3160,8 @@ namespace RFIO_V100.Class
         /// <summary>
         /// Terminal model dialog (state 5) for row m_MyNo. OK goes to state 6. Abort resets the row
         /// number and the wizard. Cancel clears this row and steps back one row: to the
-        /// controller's dialog (state 4) if that reaches row 0, otherwise to the previous terminal
-        /// (state 7). At row 0, Cancel leaves the state at 5.
+        /// controller's dialog (state 4) if that reaches row 0 of a new project, otherwise to the
+        /// previous terminal (state 7). At row 0, Cancel leaves the state at 5.
         /// </summary>
         public int Tan_TorokuStart()
         {
@@ -3198,7 +3202,7 @@ namespace RFIO_V100.Class
                     if (Program.cDef.m_MyNo > 0)
                     {
                         Program.cDef.m_MyNo--;
-                        if (Program.cDef.m_MyNo == 0)
+                        if (Program.cDef.m_MyNo == 0 && m_NewCreateMode == 1)
                         {
                             m_NewCreateState = 4;
                         }
