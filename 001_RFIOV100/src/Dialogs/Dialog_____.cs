@@ -934,6 +934,8 @@ namespace RFIO_V100.Dialogs
                             string w_WhereStr = "配線設計_登録ID = '" + w_Kanrino + "' AND Port番号 = " + (out_lus + 1) + " AND 名称 <> '*'";
                             if (Program.cDBOpretion.DataBase_Search("配線設計_設定", w_WhereStr, ref w_DV) == 0)
                                 return;
+                            if (w_DV.Count == 0)
+                                break;
 
                             index = Convert.ToInt32(w_DV[0][9]);
                             if (index == 1)
