@@ -211,8 +211,9 @@ namespace RFIO_V100.Dialogs
 			{
 				Program.cDebugTools.OutputError(err.Message);
 				MessageBox.Show("パターン_登録保存エラー", "エラーメッセージ", MessageBoxButtons.OK, MessageBoxIcon.Error);
+				return;
 			}
-			// This line also runs after the catch block, so the dialog closes with OK even when
+			// This line runs only when the write succeeded, so the dialog stays open when
 			// the write threw.
 			DialogResult = DialogResult.OK;
 		}
