@@ -147,7 +147,7 @@ namespace RFIO_V100
             {
                 IntPtr param = m.WParam;
 
-                if (param.ToInt32() == 0xF060)
+                if ((param.ToInt64() & 0xFFF0) == 0xF060)
                 {
                     //  ×ボタンが押されたら終了キーが入力されたとして処理する。
                     PutKey(99999, 1);
