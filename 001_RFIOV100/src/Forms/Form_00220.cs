@@ -116,6 +116,7 @@ namespace RFIO_V100.Forms
                                 if (!String.IsNullOrEmpty(cmp1))
                                 {
                                     dGv2.Rows[i].Cells[2].Value = dGv2.Rows[i].Cells[2].EditedFormattedValue;
+                                    this.old_tansi_name_str = m_CmpData[i];
                                     m_CmpData[i] = dGv2.Rows[i].Cells[2].EditedFormattedValue.ToString();
                                     bNameChg[i] = true;
                                     ChgFlag = 1;
@@ -144,8 +145,8 @@ namespace RFIO_V100.Forms
                 }
 
                 // After saving, the main tree label is renamed from old_tansi_name_str to the
-                // current row's name, matched by MYNO. old_tansi_name_str is set in SubndEdit, so
-                // that must run before this.
+                // current row's name, matched by MYNO. old_tansi_name_str is set in SubndEdit, or
+                // above for a name still being edited.
                 if (this.ChgFlag != 0)
                 {
                     this.SaveData();
@@ -1043,9 +1044,9 @@ namespace RFIO_V100.Forms
                                 break;
                             }
 
-                            // retindex is the row index of the first match, so a match at row 0
-                            // also returns 0 and looks to the caller the same as no match.
-                            retindex = t;
+                            // retindex is one more than the row index of the first match, so 0
+                            // is left to mean no match.
+                            retindex = t + 1;
                             break;
 
                         }
@@ -1054,7 +1055,7 @@ namespace RFIO_V100.Forms
 
                     // For a renamed port, rows with registration ID 0 that still carry the old
                     // name and whose OPTION3_STR equals this port's MYNO are renamed as well. This
-                    // uses m_CmpData, so it must run before the snapshot is overwritten.
+                    // compares against old_tansi_name_str, the name recorded before the edit.
                     if (bNameChg[i] == true)
                     {
                         for (int t = 0; t < destDgv.Rows.Count; t++)
@@ -1066,7 +1067,7 @@ namespace RFIO_V100.Forms
                                 String s = Convert.ToString(destDgv["端子名称", t].Value);
                                 String dst_myno = Convert.ToString(destDgv["OPTION3_STR", t].Value);
                                 String src_myno = srcDgv["MYNO", i].Value.ToString();
-                                if (s == m_CmpData[i] && dst_myno == src_myno)
+                                if (s == this.old_tansi_name_str && dst_myno == src_myno)
                                 {
                                     destDgv["端子名称", t].Value = srctan;
                                 }
