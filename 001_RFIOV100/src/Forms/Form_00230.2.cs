@@ -384,7 +384,7 @@ namespace RFIO_V100.Forms
                                     dGv1.Rows.Add();
                                     dGv1["装置名称out", m_Row].Value = layer;
                                     dGv1["端子名称out", m_Row].Value = setName;
-                                    dGv1["出力端子MYNO", m_Row].Value = num;
+                                    dGv1["出力端子MYNO", m_Row].Value = Convert.ToInt32(dv[num2][18]);
                                     Set_BkColor(0, m_OutPColor, m_Row);
                                     // OPTION3_STR of the connection row is the MYNO of the input
                                     // terminal that drives it. Convert.ToInt32 throws if it is not
