@@ -725,9 +725,9 @@ namespace RFIO_V100.Forms
                 // A top-level node with no children is returned as it is, and the other indexes
                 // are ignored.
                 if (n.Nodes.Count == 0) { return n; }
-                // The loop stops at Length - 1, so the last entry of indexes is never used. For
-                // example, {2, 5, 7} returns nodes[2].Nodes[5].
-                for (int i = 1; i < indexes.Length - 1; i++)
+                // The loop uses every remaining entry of indexes. For
+                // example, {2, 5, 7} returns nodes[2].Nodes[5].Nodes[7].
+                for (int i = 1; i < indexes.Length; i++)
                 {
                     n = n.Nodes[indexes[i]];
                 }
