@@ -466,6 +466,7 @@ namespace RFIO_V100.Forms
             }
 
             if (_name == null) { return; }
+            string _kikiName = _name;
 
 
             // The filter uses the device's RFIO装置登録ID and leaves out rows whose 型名 is '*' or '!'.
@@ -499,9 +500,8 @@ namespace RFIO_V100.Forms
                     dGv1.Rows[rowIndex].Cells["入力信号検知方向"] = new DataGridViewImageCell();
                     dGv1.Rows[rowIndex].Cells["入力信号検知方向"].Value = Resources.空白;  // 入力信号の方向を矢印(ImegeCell)に変更
 
-                    // The device name comes from row 0 of the whole 配線設計_登録 view, not from the row
-                    // matched above. That row is unfiltered.
-                    dGv1.Rows[rowIndex].Cells["装置名称in"].Value = dv_kiki[0]["名称"].ToString();
+                    // The device name comes from the 配線設計_登録 row matched above.
+                    dGv1.Rows[rowIndex].Cells["装置名称in"].Value = _kikiName;
                     dGv1.Rows[rowIndex].Cells["端子名称in"].Value = dv_kairo2[i]["端子名称"].ToString();
 
                     dGv1.Rows[rowIndex].Cells["ID"].Value = Convert.ToUInt32(dv_kairo2[i][0]);
