@@ -140,7 +140,7 @@ namespace RFIO_V100.Forms
                     {
                         dv.RowFilter = " 配線設計_登録ID <> '0' AND MYNO = " + (myno + num);
                         // A row is written only when exactly one registered record matches. With
-                        // zero or duplicate matches, that row keeps whatever it showed before.
+                        // zero or duplicate matches, that row is cleared.
                         if (dv.Count == 1)
                         {
                             this.dGv0.Rows[num].Cells[0].Value = dv[0]["端子名称"].ToString();
@@ -166,6 +166,14 @@ namespace RFIO_V100.Forms
                             // The hidden MYNO column is what a later click reads to rebuild the
                             // link grid.
                             this.dGv0.Rows[num].Cells[3].Value = myno + num;
+                        }
+                        else
+                        {
+                            this.dGv0.Rows[num].Cells[0].Value = null;
+                            this.dGv0.Rows[num].Cells[1].Value = null;
+                            this.dGv0.Rows[num].Cells[2].Value = null;
+                            this.dGv0.Rows[num].Cells[3].Value = null;
+                            this.dGv0.Rows[num].Cells[0].Style.BackColor = this.m_NonColor;
                         }
                     }
                     // The mode comes from the first terminal only. If it has no single match,
