@@ -367,8 +367,9 @@ namespace RFIO_V100.Forms
 
         /// <summary>
         /// _Sel 0 saves (or runs save-as when the project is new), 1 discards the working copy, and
-        /// 2 overwrites the existing file. Other _Sel values do nothing. Returns 0 only on the
-        /// early exits; otherwise it returns 1 even when a copy step failed.
+        /// 2 overwrites the existing file. Other _Sel values do nothing. Returns 0 on the early
+        /// exits and when the _Sel 0 copy onto the saved file fails; otherwise it returns 1 even
+        /// when another copy step failed.
         /// </summary>
         public uint SaveOrNot(int _Sel, int _Flag)
         {
@@ -414,12 +415,13 @@ namespace RFIO_V100.Forms
                     {
                         MessageBox.Show(Program.cDef.m_SaveFileName + " 保存エラー", "エラーメッセージ", MessageBoxButtons.OK, MessageBoxIcon.Error); //@@
                         Program.cDebugTools.OutputError(e.Message);
+                        return 0;
                     }
 
                     try
                     {
-                        // Each step has its own try, so a failed backup or copy does not stop the
-                        // later cleanup steps from running.
+                        // Each step has its own try, so a failed backup does not stop the later
+                        // cleanup steps from running.
                         if (Program.cDef.m_NewCreate != 1)
                         {
                             File.Delete(Program.cDef.m_SaveFileName + "_back");
@@ -876,8 +878,8 @@ namespace RFIO_V100.Forms
             }
 
             // ファイルを開く
-            FileStream fs1 = new FileStream(file1, FileMode.Open);
-            FileStream fs2 = new FileStream(file2, FileMode.Open);
+            FileStream fs1 = new FileStream(file1, FileMode.Open, FileAccess.Read, FileShare.ReadWrite);
+            FileStream fs2 = new FileStream(file2, FileMode.Open, FileAccess.Read, FileShare.ReadWrite);
 
             // 最初にファイルサイズを比較
             if (fs1.Length != fs2.Length)
