@@ -80,7 +80,7 @@ namespace RFIO_V100.Forms
                     for (int k = 0; k < RowCount; k++)
                     {
                         // F00110_INPUTに登録してあるRFIO_機器情報に詳細項目を代入
-                        m_F00110_DataBackup_装置登録[i, k] = view[i][k];
+                        view[i][k] = m_F00110_DataBackup_装置登録[i, k];
                     }
                 }
                 m_F00110_DataBackup_装置登録_LCnt = LoopCount;
@@ -90,13 +90,12 @@ namespace RFIO_V100.Forms
                 view = (DataView)this.rFIO装置設定BindingSource.SyncRoot;
                 LoopCount = view.Count;                                                   // データ数
                 RowCount = view.Table.Columns.Count;                                      // 詳細データの列数取得
-                m_F00110_DataBackup_装置設定 = new object[LoopCount, RowCount];           // 配列作成
                 for (int i = 0; i < LoopCount; i++)
                 {
                     for (int k = 0; k < RowCount; k++)
                     {
                         // F00110_INPUTに登録してあるRFIO_機器情報に詳細項目を代入
-                        m_F00110_DataBackup_装置設定[i, k] = view[i][k];
+                        view[i][k] = m_F00110_DataBackup_装置設定[i, k];
                     }
                 }
                 m_F00110_DataBackup_装置設定_LCnt = LoopCount;
@@ -159,6 +158,10 @@ namespace RFIO_V100.Forms
                 MessageBox.Show("大変申し訳ありません。\n\r " +
                                  "例外を検知しました。正常に動作出来ない可能性があります。",
                                  "エラーメッセージ", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                if (this.rFIO装置設定BindingSource.Count != 0)
+                {
+                    return flag;
+                }
             }
 
             try
@@ -568,6 +571,7 @@ namespace RFIO_V100.Forms
                 MessageBox.Show("大変申し訳ありません。\n\r " +
                                  "例外を検知しました。正常に動作出来ない可能性があります。",
                                  "エラーメッセージ", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                return flag;
             }
 
             // アクセス情報の格納
