@@ -67,6 +67,9 @@ namespace RFIO_V100.Forms
 
 				try
 				{
+					// The rows are kept before they are cleared, so that 配線設計_設定_pop below can
+					// put their edits back on the rebuilt rows.
+					this.配線設計_設定_push();
 					int P_RecCount = 配線設計_設定DataGridView.RowCount - 1;
 					for (int i = 0; i < P_RecCount; i++)
 					{
@@ -238,7 +241,7 @@ namespace RFIO_V100.Forms
 					}
 					P_Num++;
 				}
-				if (mode != 0 && this.配線設計_設定_pop() == (int)enumResult.RES_ERROR)
+				if (this.配線設計_設定_pop() == (int)enumResult.RES_ERROR)
 				{
 					P_ret = (int)enumResult.RES_ERROR;
 					return P_ret;
