@@ -37,7 +37,11 @@ namespace RFIO_V100.Forms
                     DataView dataView1 = (DataView)this.配線設計_登録BindingSource.SyncRoot;
                     WriteIndex = this.配線設計_登録BindingSource.Count - 1;
                     //
-                    EventDataSet(TabStr, dGv1, ReadIndex, WriteIndex);
+                    if (EventDataSet(TabStr, dGv1, ReadIndex, WriteIndex) == 0)
+                    {
+                        this.配線設計_登録BindingSource.CancelEdit();
+                        return 0;
+                    }
                     //
                     this.Validate();
                     // EndEdit must come before Update. Otherwise the new row is still in edit mode
@@ -68,7 +72,11 @@ namespace RFIO_V100.Forms
                     DataView dataView1 = (DataView)this.配線設計_設定BindingSource.SyncRoot;
                     WriteIndex = this.配線設計_設定BindingSource.Count - 1;
                     //
-                    EventDataSet(TabStr, dGv1, ReadIndex, WriteIndex);
+                    if (EventDataSet(TabStr, dGv1, ReadIndex, WriteIndex) == 0)
+                    {
+                        this.配線設計_設定BindingSource.CancelEdit();
+                        return 0;
+                    }
                     //
                     this.Validate();
                     this.配線設計_設定BindingSource.EndEdit();
@@ -90,7 +98,11 @@ namespace RFIO_V100.Forms
                     DataView dataView1 = (DataView)this.パターン_登録BindingSource.SyncRoot;
                     WriteIndex = this.パターン_登録BindingSource.Count - 1;
                     //
-                    EventDataSet(TabStr, dGv1, ReadIndex, WriteIndex);
+                    if (EventDataSet(TabStr, dGv1, ReadIndex, WriteIndex) == 0)
+                    {
+                        this.パターン_登録BindingSource.CancelEdit();
+                        return 0;
+                    }
                     //
                     this.Validate();
                     this.パターン_登録BindingSource.EndEdit();
@@ -112,7 +124,11 @@ namespace RFIO_V100.Forms
                     DataView dataView1 = (DataView)this.プロジェクト情報BindingSource.SyncRoot;
                     WriteIndex = this.プロジェクト情報BindingSource.Count - 1;
                     //
-                    EventDataSet(TabStr, dGv1, ReadIndex, WriteIndex);
+                    if (EventDataSet(TabStr, dGv1, ReadIndex, WriteIndex) == 0)
+                    {
+                        this.プロジェクト情報BindingSource.CancelEdit();
+                        return 0;
+                    }
                     //
                     this.Validate();
                     this.プロジェクト情報BindingSource.EndEdit();
@@ -134,7 +150,11 @@ namespace RFIO_V100.Forms
                     DataView dataView1 = (DataView)this.設定判断BindingSource.SyncRoot;
                     WriteIndex = this.設定判断BindingSource.Count - 1;
                     //
-                    EventDataSet(TabStr, dGv1, ReadIndex, WriteIndex);
+                    if (EventDataSet(TabStr, dGv1, ReadIndex, WriteIndex) == 0)
+                    {
+                        this.設定判断BindingSource.CancelEdit();
+                        return 0;
+                    }
                     //
                     this.Validate();
                     this.設定判断BindingSource.EndEdit();
@@ -419,9 +439,13 @@ namespace RFIO_V100.Forms
                 if (TabStr == "配線設計_登録")
 
                 {
-                    // The result of EventDataSet is not checked. If the copy fails partway, the
-                    // columns already written are still saved by the Update below.
-                    EventDataSet(TabStr, dGv1, ReadIndex, WriteIndex);
+                    // If the copy fails partway, the row's changes are rejected and nothing is
+                    // saved.
+                    if (EventDataSet(TabStr, dGv1, ReadIndex, WriteIndex) == 0)
+                    {
+                        ((DataView)this.配線設計_登録BindingSource.SyncRoot)[WriteIndex].Row.RejectChanges();
+                        return 0;
+                    }
                     //
                     this.配線設計_登録BindingSource.EndEdit();
                     // The overwritten row is sent as an update, together with any other pending
@@ -431,7 +455,11 @@ namespace RFIO_V100.Forms
                 }
                 else if (TabStr == "配線設計_設定")
                 {
-                    EventDataSet(TabStr, dGv1, ReadIndex, WriteIndex);
+                    if (EventDataSet(TabStr, dGv1, ReadIndex, WriteIndex) == 0)
+                    {
+                        ((DataView)this.配線設計_設定BindingSource.SyncRoot)[WriteIndex].Row.RejectChanges();
+                        return 0;
+                    }
                     //
                     this.配線設計_設定BindingSource.EndEdit();
                     this.配線設計_設定TableAdapter.Update(this.masterDataSet.配線設計_設定);
