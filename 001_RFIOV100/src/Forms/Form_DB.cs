@@ -375,8 +375,8 @@ namespace RFIO_V100.Forms
                         int iData = 0;
 
                         // Rows with an empty key in either the registration or the setting row are
-                        // skipped. i is advanced here and iFind stays 0, so after the loop i is
-                        // advanced a second time and one row is passed over.
+                        // skipped. i is advanced here and iFind is set to 2, so after the loop i is
+                        // not advanced a second time.
                         if (DBNull.Value.Equals(配線設計_登録DataGridView.Rows[j].Cells[2].Value))
                         {
                             iData = 1;
@@ -397,6 +397,7 @@ namespace RFIO_V100.Forms
                         if (iData == 1)
                         {
                             i = i + 1;
+                            iFind = 2;
                             break;
                         }
                    
@@ -812,10 +813,9 @@ namespace RFIO_V100.Forms
             else
             {
                 //１回も一括保存をしていない場合は設定情報も要求される
-                if (this.プロジェクト情報BindingSource.Count < 2)
+                while (this.プロジェクト情報BindingSource.Count < 2)
                 {
-                    // When fewer than two rows exist, one is added so that index 1 exists below.
-                    // With an empty view, one AddNew still leaves only row 0.
+                    // When fewer than two rows exist, rows are added until index 1 exists below.
                     this.プロジェクト情報BindingSource.AddNew();
 
                 }
@@ -983,11 +983,11 @@ namespace RFIO_V100.Forms
                 dbEngine.CompactDatabase(_nameStr, sPathDB, null, null, null);
 
                 File.Delete(_nameStr);
-                File.Move(sPathDB, _nameStr);
-
-                // Clearing the path marks success, so the cleanup below runs only when a step
-                // above failed and the temporary file may remain.
+                // Clearing the path once the original is deleted keeps the cleanup below from
+                // removing the temporary file when it is the only remaining copy.
+                string sMovePath = sPathDB;
                 sPathDB = string.Empty;
+                File.Move(sMovePath, _nameStr);
             }
             catch (Exception e)
             {
