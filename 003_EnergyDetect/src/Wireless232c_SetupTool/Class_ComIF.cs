@@ -331,9 +331,10 @@ namespace Wireless232c_SetupTool
                         {
                             if (m_ComPort.BytesToRead >= 4)
                             {
-                                // On an unknown marker m_recv_len stays put, so the next two bytes
-                                // overwrite offset 0 and the scan resynchronises.
-                                m_ComPort.Read(m_RecvBuf, m_recv_len, 2);
+                                // On an unknown marker m_recv_len stays put, and the two-byte window
+                                // at offset 0 slides by one byte per call, so the scan resynchronises.
+                                m_RecvBuf[m_recv_len] = m_RecvBuf[m_recv_len + 1];
+                                m_ComPort.Read(m_RecvBuf, m_recv_len + 1, 1);
                                 if (m_RecvBuf[0] == 0x0f && m_RecvBuf[1] == 0x5a)
                                 {
                                     m_recv_len += 2;
@@ -635,9 +636,9 @@ namespace Wireless232c_SetupTool
                         {
                             int ReadFixLen;
                             ReadFixLen = 11;
-                            // Needs strictly more than 11 bytes before reading the rest of the
+                            // Needs at least 11 bytes before reading the rest of the
                             // 13-byte header.
-                            if (m_ComPort.BytesToRead > ReadFixLen)
+                            if (m_ComPort.BytesToRead >= ReadFixLen)
                             {
                                 m_ComPort.Read(Header_cp, header_cnt, ReadFixLen);
                                 header_cnt += ReadFixLen;
