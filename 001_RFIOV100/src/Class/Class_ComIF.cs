@@ -486,10 +486,11 @@ namespace RFIO_V100.Class
                         //ヘッダ確認
                         if (m_ComPort.BytesToRead >= 3)
                         {
-                            m_ComPort.Read(m_RecvBuf, m_recv_len, 2);
                             // The frame is accepted only when both start bytes match. Otherwise
-                            // those 2 bytes are dropped and the next call reads the
-                            // following 2.
+                            // the two-byte window at offset 0 slides by one byte per call, so the
+                            // scan resynchronises.
+                            m_RecvBuf[m_recv_len] = m_RecvBuf[m_recv_len + 1];
+                            m_ComPort.Read(m_RecvBuf, m_recv_len + 1, 1);
                             if ((m_RecvBuf[0] == 0x0f) && (m_RecvBuf[1] == 0x5A))
                             {
                                 m_recv_len += 2;

@@ -2342,7 +2342,10 @@ namespace Dx920Lib
                     case 2: //ヘッダー部読み出し exp.( F0 5A 0D 08 90 -- -- -- -- ...
                         if (m_ComPort.BytesToRead >= 4)
                         {    //ヘッダー長は4バイトの為、受信データが4byte来るまで待機する
-                            m_ComPort.Read(m_RecvBuf, m_recv_len, 2);
+                            // The two-byte window at offset 0 slides by one byte per call, so an
+                            // unknown marker does not hide the next frame.
+                            m_RecvBuf[m_recv_len] = m_RecvBuf[m_recv_len + 1];
+                            m_ComPort.Read(m_RecvBuf, m_recv_len + 1, 1);
                             if ((m_RecvBuf[0] == 0x0f) && (m_RecvBuf[1] == 0x5a))
                             {
                                 m_recv_len += 2;
