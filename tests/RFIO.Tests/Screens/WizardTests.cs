@@ -214,6 +214,15 @@ namespace RFIO.Tests.Screens
                     main.Tan_TorokuStart();
                 }
                 Assert.Equal(new[] { 0, 0 }, new[] { main.m_NewCreateState, Program.cDef.m_MyNo });
+
+                // 装置追加 has no controller's dialog: 戻る from its second terminal goes back to the first one's terminal dialog.
+                main.TorokuInit(2);
+                Program.cDef.m_MyNo = 1;
+                using (Ui.Answer(f => Click(f, "B_戻る")))
+                {
+                    main.Tan_TorokuStart();
+                }
+                Assert.Equal(new[] { 7, 0 }, new[] { main.m_NewCreateState, Program.cDef.m_MyNo });
             });
         }
     }
