@@ -1,8 +1,10 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
+using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Text;
 using System.Windows.Forms;
 using RFIO_V100;
 using RFIO_V100.Dialogs;
@@ -78,6 +80,42 @@ namespace RFIO.Tests.Screens
                     menu[1].PerformClick();
                     Assert.Equal(new[] { "メッセージ: 端末無線機を削除します、よろしいですか？", "メッセージ: 削除できません。\n\r最低１個の端末無線機は必要です。" }, user.Messages);
                 }
+            });
+        }
+
+        [Fact]
+        public void TotalTurnedDownAndUpAgainKeepsTheControllersPortRows()
+        {
+            Ui.Run(() =>
+            {
+                // 親機 with 3 slots and option Ainol 1, so CB_TOTAL offers 8 to 240 (the fixture's 2-slot 親機 is fixed at 16).
+                File.WriteAllText(Path.Combine(m_Dir, "Master.ini"), "[IO-FREE]\r\nDM_LIST=C1\r\nC1=0,40,CTL-W,1,3,親機,1,0,1" + new string(',', 28) + "1\r\n"
+                    + "DT_LIST=T1\r\nT1=0,8,TRM-W8,1,1,子機,1,1,1,1,0,0,0,0" + new string(',', 22) + "\r\n", new UTF8Encoding(false));
+                NewProject();
+                DataGridView grid = Program.cMain.m_cForm_00210.dGv1;
+                Func<string[]> ports = () => Program.cDBOpretion.GetDataView("配線設計_設定").Cast<DataRowView>()
+                    .Where(p => p["配線設計_登録ID"].Equals(grid["RFIO装置登録ID", 0].Value)).Select(p => p["名称"].ToString()).ToArray();
+                using (Ui.Answerer user = Ui.Answer(f =>
+                {
+                    if (f is Dialog_環境設定)      // 端子総数 picked in CB_TOTAL: 8 the first time, 24 the second
+                    {
+                        ComboBox total = Ui.Find<ComboBox>(f, "CB_TOTAL");
+                        total.Text = total.Text == "24" ? "8" : "24";
+                        typeof(ComboBox).GetMethod("OnSelectionChangeCommitted", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(total, new object[] { EventArgs.Empty });
+                        return Click(f, "button1");
+                    }
+                    return Dismiss(f);
+                }))
+                {
+                    grid.CurrentCell = grid["名称", 0];
+                    grid.ContextMenuStrip.Items[2].PerformClick();     // 装置情報登録編集 on 親機: 24 → 8
+                    Assert.Equal(16, ports().Count(n => n == "*"));
+                    grid.ContextMenuStrip.Items[2].PerformClick();     // 8 → 24
+                    Assert.Empty(user.Messages);
+                }
+                // Slots 2 and 3 are found again and restored, not made twice (before the fix: 40 rows, 16 of them "*").
+                Assert.Equal(24, ports().Length);
+                Assert.DoesNotContain("*", ports());
             });
         }
     }
