@@ -120,6 +120,23 @@ namespace RFIO.Tests.Screens
                 Ui.Find<RadioButton>(screen, "radioButton2").PerformClick();
                 DataGridViewRow po005 = screen.dGv1.Rows.Cast<DataGridViewRow>().Single(r => (string)r.Cells["端子名称out"].Value == "PO005");
                 Assert.Equal(new object[] { "PI001", 1, "PO005", 5 }, new[] { "端子名称in", "InTno", "端子名称out", "OutTno" }.Select(c => po005.Cells[c].Value).ToArray());
+
+                // Renaming 親機's PI001 in 信号名称 (登録装置 > 制御機 > 親機 > PI001～PI008) renames the destination's row too.
+                TreeNode devices = Program.cForm1.m_TN.Nodes.Cast<TreeNode>().Single(n => n.Text == "登録装置");
+                Program.cForm1.treeView1.SelectedNode = devices.Nodes.Cast<TreeNode>().Single(n => n.Text == "制御機").Nodes[0].Nodes[0];
+                Assert.True(Ui.WaitFor(() => Program.cMain.m_cForm_00220 != null && Program.cMain.m_cForm_00220.Visible
+                    && Ui.Find<TextBox>(Program.cMain.m_cForm_00220, "textBox4").Text == "親機"));
+                DataGridView names = Ui.Find<DataGridView>(Program.cMain.m_cForm_00220, "dGv2");
+                using (Ui.Answerer user = Ui.Answer(Dismiss))
+                {
+                    names.CurrentCell = names["端子名称", 0];     // as SignalNameTests.Edit: enter, type, leave
+                    Assert.True(names.BeginEdit(true));
+                    names.EditingControl.Text = "起動SW";
+                    names.EndEdit();
+                    Assert.Empty(user.Messages);
+                }
+                wire = Rows("配線設計_登録ID = 0");
+                Assert.Equal(new object[] { "起動SW", MyNo("親機", "起動SW") }, new[] { "端子名称", "OPTION3_STR" }.Select(c => wire[0][c]).ToArray());
             });
         }
 
