@@ -210,6 +210,56 @@ namespace RFIO.Tests.Db
         }
 
         [Fact]
+        public void OpeningFromAChangedNewProjectWhoseSaveAsIsCancelledKeepsTheProject()
+        {
+            Ui.Run(() =>
+            {
+                string dir = NewProject();
+                string tmp = Path.Combine(dir, "Tmp.accdb");
+                File.Copy(tmp, Path.Combine(dir, "other.accdb"));     // an existing project file to open
+                Program.cMain.init(Program.cForm1);                     // as Main: the loop's registers, the port, the data folder
+                Program.cComIF = new Class_ComIF();
+                Program.cSystemFile.UseDataDirectory2 = dir;
+                DataGridView grid = new DataGridView();                 // a change: one edited duty
+                Program.cDBOpretion.MakeDataGridViewColums("パターン_登録", ref grid);
+                Program.cFormDB.パターン_登録_Read(ref grid);
+                grid.Rows[2].Cells["DUTY"].Value = 80;
+                Assert.Equal(1, Program.cFormDB.パターン_登録_Write(grid));
+
+                // 開く: save first (はい), cancel the save-as wizard, then choose other.accdb.
+                using (Ui.Answerer answers = Ui.Answer(form =>
+                {
+                    Dialog_既存設備オープンウィザード open = form as Dialog_既存設備オープンウィザード;
+                    if (open != null)
+                    {
+                        open.m_SelectFileDirStr = dir;
+                        open.m_SelectFileNameStr = "other.accdb";
+                        form.DialogResult = DialogResult.OK;
+                    }
+                    else if (form is Dialog_名前を付けて保存ウィザード)
+                    {
+                        form.DialogResult = DialogResult.Cancel;
+                    }
+                    else if (Ui.MessageText(form) != null)
+                    {
+                        form.DialogResult = DialogResult.Yes;
+                    }
+                    return form.DialogResult != DialogResult.None;
+                }))
+                {
+                    typeof(cMainLoop).GetMethod("FileOpen", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(Program.cMain, new object[] { new Form_Base() });
+                    Assert.Single(answers.Messages);
+                    Assert.StartsWith("メッセージ: プロジェクトを開く前に、新規プロジェクトを保存しますか？", answers.Messages[0]);
+                }
+
+                Assert.Equal(1, Program.cDef.m_NewCreate);
+                Assert.Equal(dir + "\\Tmp.accdb", Program.cDef.m_TmpFileName);
+                Assert.Equal(80, (int)Read(tmp).Tables["パターン_登録"].Rows[2]["DUTY"]);
+                Directory.Delete(dir, true);
+            });
+        }
+
+        [Fact]
         public void AutoNumbersGoOnAfterADeleteAndRestartAfterCompaction()
         {
             Ui.Run(() =>
