@@ -344,7 +344,7 @@ namespace RFIO_V100.Forms
     }
 }
 
-// Form_DB.4.cs の using が指す名前空間
+// Form_DB.Event.cs の using が指す名前空間
 namespace RFIO_V100.解析プログラム
 {
 }
