@@ -100,6 +100,7 @@ namespace RFIO_V100
     }
 }
 
+// Class_MainLIB.cs と Form_DB.Event.cs の using が指す名前空間
 namespace RFIO_V100.Tentou
 {
 }

@@ -2,10 +2,6 @@ using System;
 using System.Windows.Forms;
 using System.Data;
 
-namespace RFIO_V100.Tentou
-{
-}
-
 namespace RFIO_V100.Class
 {
     partial class Class_MainLIB

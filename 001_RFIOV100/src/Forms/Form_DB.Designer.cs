@@ -343,8 +343,3 @@ namespace RFIO_V100.Forms
         }
     }
 }
-
-// Form_DB.Event.cs の using が指す名前空間
-namespace RFIO_V100.解析プログラム
-{
-}
