@@ -65,50 +65,50 @@ namespace RFIO_V100.Forms
                 }
                 m_sname = sname;
                 m_pname = pname;
-                // num is the next grid row to write. It advances only for connections that pass
+                // row is the next grid row to write. It advances only for connections that pass
                 // MyNoYukoChk, so rejected connections leave no gap in the grid.
-                int num = 0;
+                int row = 0;
                 for (int index = 0; index < dv2.Count; index++)
                 {
                     // Column 14 of a connection row holds the MYNO of the terminal at the other
                     // end.
-                    int num4 = Convert.ToInt32(dv2[index][14]);
-                    filterExpression = "配線設計_登録ID <> '0' AND 名称 <> '*' AND MYNO = " + num4;
+                    int partnerMyNo = Convert.ToInt32(dv2[index][14]);
+                    filterExpression = "配線設計_登録ID <> '0' AND 名称 <> '*' AND MYNO = " + partnerMyNo;
                     if (Program.cDBOpretion.DataBase_Search("配線設計_設定", filterExpression, ref dv) == 0)
                     {
                         return;
                     }
                     // Connections rejected by MyNoYukoChk are skipped entirely, and no row is
                     // written for them.
-                    if (Program.cMainLib.MyNoYukoChk((uint) num4, dv3, dv5) != 0)
+                    if (Program.cMainLib.MyNoYukoChk((uint) partnerMyNo, dv3, dv5) != 0)
                     {
-                        dGv1["装置名称in", num].Value = sname;
-                        dGv1["端子名称in", num].Value = pname;
+                        dGv1["装置名称in", row].Value = sname;
+                        dGv1["端子名称in", row].Value = pname;
                         dGv1["ID", index].Value = "";
-                        dGv1["装置名称in", num].Style.BackColor = m_InPColor;
-                        dGv1["端子名称in", num].Style.BackColor = m_InPColor;
-                        dGv1["InSno", num].Style.BackColor = m_InPColor;
-                        dGv1["InTno", num].Style.BackColor = m_InPColor;
-                        dGv1["InFullNo", num].Style.BackColor = m_InPColor;
-                        dGv1["変化設定", num].Value = "－";
-                        dGv1["動作設定", num].Value = "－";
-                        dGv1["禁止設定", num].Value = "－";
-                        dGv1["パターン", num].Value = "－";
+                        dGv1["装置名称in", row].Style.BackColor = m_InPColor;
+                        dGv1["端子名称in", row].Style.BackColor = m_InPColor;
+                        dGv1["InSno", row].Style.BackColor = m_InPColor;
+                        dGv1["InTno", row].Style.BackColor = m_InPColor;
+                        dGv1["InFullNo", row].Style.BackColor = m_InPColor;
+                        dGv1["変化設定", row].Value = "－";
+                        dGv1["動作設定", row].Value = "－";
+                        dGv1["禁止設定", row].Value = "－";
+                        dGv1["パターン", row].Value = "－";
                         // Anything other than exactly one matching terminal, whether none or
                         // duplicates, is shown with an empty output side. "99999" is written into
                         // both MYNO columns in that case.
                         if (dv.Count != 1)
                         {
-                            dGv1["装置名称out", num].Value = "";
-                            dGv1["端子名称out", num].Value = "";
-                            dGv1["ID", num].Value = "";
-                            dGv1["入力端子MYNO", num].Value = "99999";
-                            dGv1["出力端子MYNO", num].Value = "99999";
-                            dGv1["PARA0", num].Value = "";
-                            dGv1["PARA1", num].Value = "";
-                            dGv1["OPT0", num].Value = "";
-                            dGv1["OPT1", num].Value = "";
-                            dGv1["MYNO", num].Value = "";
+                            dGv1["装置名称out", row].Value = "";
+                            dGv1["端子名称out", row].Value = "";
+                            dGv1["ID", row].Value = "";
+                            dGv1["入力端子MYNO", row].Value = "99999";
+                            dGv1["出力端子MYNO", row].Value = "99999";
+                            dGv1["PARA0", row].Value = "";
+                            dGv1["PARA1", row].Value = "";
+                            dGv1["OPT0", row].Value = "";
+                            dGv1["OPT1", row].Value = "";
+                            dGv1["MYNO", row].Value = "";
                         }
                         else
                         {
@@ -116,30 +116,30 @@ namespace RFIO_V100.Forms
                             string sName = "";
                             // Column 1 of the terminal row is the device registration ID, which
                             // resolves to the device name shown as the output device.
-                            int num5 = Convert.ToInt32(dv[0][1]);
-                            Program.cMainLib.GetS_M_Name(num5, ref rName, ref sName);
-                            dGv1["装置名称out", num].Value = sName;
-                            dGv1["端子名称out", num].Value = dv[0][11].ToString();
-                            dGv1["ID", num].Value = Convert.ToUInt32(dv2[index][0]);
-                            dGv1["出力端子MYNO", num].Value = Convert.ToInt32(dv2[index][14]);
-                            int num6 = Convert.ToInt32(dv2[index][12]);
-                            dGv1["PARA0", num].Value = num6;
-                            int num7 = Convert.ToInt32(dv2[index][13]);
-                            dGv1["PARA1", num].Value = num7;
-                            int num8 = Convert.ToInt32(dv2[index][15]);
-                            dGv1["OPT0", num].Value = num8.ToString();
-                            int num9 = Convert.ToInt32(dv2[index][16]);
-                            dGv1["OPT1", num].Value = num9.ToString();
-                            int num10 = Convert.ToInt32(dv2[index][17]);
-                            dGv1["入力端子MYNO", num].Value = num10.ToString();
+                            int deviceId = Convert.ToInt32(dv[0][1]);
+                            Program.cMainLib.GetS_M_Name(deviceId, ref rName, ref sName);
+                            dGv1["装置名称out", row].Value = sName;
+                            dGv1["端子名称out", row].Value = dv[0][11].ToString();
+                            dGv1["ID", row].Value = Convert.ToUInt32(dv2[index][0]);
+                            dGv1["出力端子MYNO", row].Value = Convert.ToInt32(dv2[index][14]);
+                            int para0 = Convert.ToInt32(dv2[index][12]);
+                            dGv1["PARA0", row].Value = para0;
+                            int para1 = Convert.ToInt32(dv2[index][13]);
+                            dGv1["PARA1", row].Value = para1;
+                            int opt0 = Convert.ToInt32(dv2[index][15]);
+                            dGv1["OPT0", row].Value = opt0.ToString();
+                            int opt1 = Convert.ToInt32(dv2[index][16]);
+                            dGv1["OPT1", row].Value = opt1.ToString();
+                            int inMyNo = Convert.ToInt32(dv2[index][17]);
+                            dGv1["入力端子MYNO", row].Value = inMyNo.ToString();
                             uint num11 = Convert.ToUInt32(dv2[index][18]);
-                            dGv1["MYNO", num].Value = num11.ToString();
+                            dGv1["MYNO", row].Value = num11.ToString();
                             // Numbering must run after all four name cells are set, because it
                             // reads them back from the grid row.
-                            Program.cMainLib.番号セット(num, dGv1["装置名称in", num].Value.ToString(), dGv1["端子名称in", num].Value.ToString(), dGv1["装置名称out", num].Value.ToString(), dGv1["端子名称out", num].Value.ToString(), ref dGv1, dgv_配線登録);
+                            Program.cMainLib.番号セット(row, dGv1["装置名称in", row].Value.ToString(), dGv1["端子名称in", row].Value.ToString(), dGv1["装置名称out", row].Value.ToString(), dGv1["端子名称out", row].Value.ToString(), ref dGv1, dgv_配線登録);
                             // Reads back the value just written from dv2 column 14, so this MYNO
                             // matches the output terminal looked up above.
-                            num11 = Convert.ToUInt32(dGv1["出力端子MYNO", num].Value);
+                            num11 = Convert.ToUInt32(dGv1["出力端子MYNO", row].Value);
                             filterExpression = " 名称 <> '!' AND 名称 <> '*' AND MYNO = " + num11 + " AND 配線設計_登録ID <> '0'";
                             if (Program.cDBOpretion.DataBase_Search("配線設計_設定", filterExpression, ref dv7) == 0)
                             {
@@ -152,24 +152,24 @@ namespace RFIO_V100.Forms
                             // ends the fill partway.
                             if (Convert.ToInt32(dv7[0][9]) == 1)
                             {
-                                dGv1["OutSno", num].Style.BackColor = m_InPColor;
-                                dGv1["OutTno", num].Style.BackColor = m_InPColor;
-                                dGv1["OutFullNo", num].Style.BackColor = m_InPColor;
-                                dGv1["装置名称out", num].Style.BackColor = m_InPColor;
-                                dGv1["端子名称out", num].Style.BackColor = m_InPColor;
-                                Program.cMainLib.FEvent_Haisen_Set_Property(1, num, num6, num7, num8, num9, ref dGv1);
+                                dGv1["OutSno", row].Style.BackColor = m_InPColor;
+                                dGv1["OutTno", row].Style.BackColor = m_InPColor;
+                                dGv1["OutFullNo", row].Style.BackColor = m_InPColor;
+                                dGv1["装置名称out", row].Style.BackColor = m_InPColor;
+                                dGv1["端子名称out", row].Style.BackColor = m_InPColor;
+                                Program.cMainLib.FEvent_Haisen_Set_Property(1, row, para0, para1, opt0, opt1, ref dGv1);
                             }
                             else
                             {
-                                dGv1["OutSno", num].Style.BackColor = m_OutPColor;
-                                dGv1["OutTno", num].Style.BackColor = m_OutPColor;
-                                dGv1["OutFullNo", num].Style.BackColor = m_OutPColor;
-                                dGv1["装置名称out", num].Style.BackColor = m_OutPColor;
-                                dGv1["端子名称out", num].Style.BackColor = m_OutPColor;
-                                Program.cMainLib.FEvent_Haisen_Set_Property(0, num, num6, num7, num8, num9, ref dGv1);
+                                dGv1["OutSno", row].Style.BackColor = m_OutPColor;
+                                dGv1["OutTno", row].Style.BackColor = m_OutPColor;
+                                dGv1["OutFullNo", row].Style.BackColor = m_OutPColor;
+                                dGv1["装置名称out", row].Style.BackColor = m_OutPColor;
+                                dGv1["端子名称out", row].Style.BackColor = m_OutPColor;
+                                Program.cMainLib.FEvent_Haisen_Set_Property(0, row, para0, para1, opt0, opt1, ref dGv1);
                             }
                         }
-                        num = num + 1;
+                        row = row + 1;
                     }
                 }
                 // Runs only when the loop completes. Any early return above leaves rows marked "*"
@@ -196,8 +196,8 @@ namespace RFIO_V100.Forms
                 {
                     break;
                 }
-                string str = dGv1["装置名称in", i].Value.ToString();
-                if (str == "*")
+                string deviceIn = dGv1["装置名称in", i].Value.ToString();
+                if (deviceIn == "*")
                 {
                     dGv1.Rows[i].Visible = false;
                 }
@@ -238,11 +238,11 @@ namespace RFIO_V100.Forms
         {
             string layer = "";
             string setName = "";
-            string str3 = "";
-            string str4 = "";
-            string str5 = "";
-            string str6 = "";
-            string str7 = "";
+            string inMyNo = "";
+            string partnerTerminal = "";
+            string partnerDevice = "";
+            string deviceName = "";
+            string partnerDirection = "";
             try
             {
                 switch (Sel)
@@ -272,18 +272,18 @@ namespace RFIO_V100.Forms
                             filterExpression = "名称 <> '*' AND 名称 <> '!' AND 配線設計_登録ID = '" + num + "'  AND 配線設計_登録ID <> '0' AND 方向 = 0";
                         }
                         dv.RowFilter = filterExpression;
-                        int num2 = 0;
-                        while (num2 < dv.Count)
+                        int portRow = 0;
+                        while (portRow < dv.Count)
                         {
                             if (Sel == 1)
                             {
-                                setName = dv[num2][11].ToString();
+                                setName = dv[portRow][11].ToString();
                                 layer = meisyo;
-                                str3 = dv[num2][18].ToString();
+                                inMyNo = dv[portRow][18].ToString();
                                 // Finds unassigned connection rows whose OPTION3_STR equals this
                                 // terminal's MYNO, meaning connections leaving this input
                                 // terminal.
-                                filterExpression = "名称 <> '!' AND 名称 <> '*' AND OPTION3_STR = '" + str3.Replace("'", "''") + "' AND 配線設計_登録ID = '0'";
+                                filterExpression = "名称 <> '!' AND 名称 <> '*' AND OPTION3_STR = '" + inMyNo.Replace("'", "''") + "' AND 配線設計_登録ID = '0'";
                                 if (Program.cDBOpretion.DataBase_Search("配線設計_設定", filterExpression, ref dv2) == 0)
                                 {
                                     return 1;
@@ -291,21 +291,21 @@ namespace RFIO_V100.Forms
                                 // The search result is filtered again with the same expression, so
                                 // dv2 holds only matching rows before it is indexed.
                                 dv2.RowFilter = filterExpression;
-                                int num3 = 0;
-                                while (num3 < dv2.Count)
+                                int linkRow = 0;
+                                while (linkRow < dv2.Count)
                                 {
-                                    int num4 = Convert.ToInt32(dv2[num3][14]);
-                                    filterExpression = " 名称 <> '!' AND 名称 <> '*' AND MYNO = " + num4 + " AND 配線設計_登録ID <> '0'";
+                                    int partnerMyNo = Convert.ToInt32(dv2[linkRow][14]);
+                                    filterExpression = " 名称 <> '!' AND 名称 <> '*' AND MYNO = " + partnerMyNo + " AND 配線設計_登録ID <> '0'";
                                     dv3.RowFilter = filterExpression;
                                     // Only connections that pass MyNoYukoChk get a grid row. If
                                     // the far terminal is not found, the row is still added but
                                     // m_Row is not advanced, so the next row is written over it.
-                                    if (Program.cMainLib.MyNoYukoChk((uint) num4, Tdv, Hdv) != 0)
+                                    if (Program.cMainLib.MyNoYukoChk((uint) partnerMyNo, Tdv, Hdv) != 0)
                                     {
                                         dGv1.Rows.Add();
                                         dGv1["装置名称in", m_Row].Value = layer;
                                         dGv1["端子名称in", m_Row].Value = setName;
-                                        dGv1["入力端子MYNO", m_Row].Value = str3;
+                                        dGv1["入力端子MYNO", m_Row].Value = inMyNo;
                                         Set_BkColor(1, m_InPColor, m_Row);
                                         if (dv3.Count != 0)
                                         {
@@ -315,53 +315,53 @@ namespace RFIO_V100.Forms
                                             // throws if that ID is not registered, which ends the
                                             // fill through the catch.
                                             Tdv.RowFilter = filterExpression;
-                                            str6 = Tdv[0]["名称"].ToString();
-                                            str5 = str6;
-                                            str4 = dv3[0]["端子名称"].ToString();
-                                            str7 = dv3[0][9].ToString();
-                                            dGv1["装置名称out", m_Row].Value = str5;
-                                            dGv1["端子名称out", m_Row].Value = str4;
-                                            dGv1["出力端子MYNO", m_Row].Value = num4;
-                                            int num5 = Convert.ToInt32(dv2[num3][12]);
-                                            int num6 = Convert.ToInt32(dv2[num3][13]);
-                                            int num7 = Convert.ToInt32(dv2[num3][15]);
-                                            int num8 = Convert.ToInt32(dv2[num3][16]);
-                                            dGv1["PARA0", m_Row].Value = num5.ToString();
-                                            dGv1["PARA1", m_Row].Value = num6.ToString();
-                                            dGv1["OPT0", m_Row].Value = num7.ToString();
-                                            dGv1["OPT1", m_Row].Value = num8.ToString();
-                                            dGv1["MYNO", m_Row].Value = Convert.ToString(dv2[num3][18]);
+                                            deviceName = Tdv[0]["名称"].ToString();
+                                            partnerDevice = deviceName;
+                                            partnerTerminal = dv3[0]["端子名称"].ToString();
+                                            partnerDirection = dv3[0][9].ToString();
+                                            dGv1["装置名称out", m_Row].Value = partnerDevice;
+                                            dGv1["端子名称out", m_Row].Value = partnerTerminal;
+                                            dGv1["出力端子MYNO", m_Row].Value = partnerMyNo;
+                                            int para0 = Convert.ToInt32(dv2[linkRow][12]);
+                                            int para1 = Convert.ToInt32(dv2[linkRow][13]);
+                                            int opt0 = Convert.ToInt32(dv2[linkRow][15]);
+                                            int opt1 = Convert.ToInt32(dv2[linkRow][16]);
+                                            dGv1["PARA0", m_Row].Value = para0.ToString();
+                                            dGv1["PARA1", m_Row].Value = para1.ToString();
+                                            dGv1["OPT0", m_Row].Value = opt0.ToString();
+                                            dGv1["OPT1", m_Row].Value = opt1.ToString();
+                                            dGv1["MYNO", m_Row].Value = Convert.ToString(dv2[linkRow][18]);
                                             // Column 9 of the far terminal decides the output-side
                                             // colour and the mode passed to the property setter,
                                             // in the same way as in DispGrd.
-                                            if (str7 == "1")
+                                            if (partnerDirection == "1")
                                             {
-                                                Program.cMainLib.FEvent_Haisen_Set_Property(1, m_Row, num5, num6, num7, num8, ref dGv1);
+                                                Program.cMainLib.FEvent_Haisen_Set_Property(1, m_Row, para0, para1, opt0, opt1, ref dGv1);
                                                 Set_BkColor(0, m_InPColor, m_Row);
                                             }
                                             else
                                             {
-                                                Program.cMainLib.FEvent_Haisen_Set_Property(0, m_Row, num5, num6, num7, num8, ref dGv1);
+                                                Program.cMainLib.FEvent_Haisen_Set_Property(0, m_Row, para0, para1, opt0, opt1, ref dGv1);
                                                 Set_BkColor(0, m_OutPColor, m_Row);
                                             }
-                                            Program.cMainLib.番号セット(m_Row, layer, setName, str5, str4, ref dGv1, dgv_配線登録);
+                                            Program.cMainLib.番号セット(m_Row, layer, setName, partnerDevice, partnerTerminal, ref dGv1, dgv_配線登録);
                                             m_Row++;
                                         }
                                     }
-                                    num3++;
+                                    linkRow++;
                                 }
                                 // A terminal with no connections still gets one row showing only
                                 // its input side, so every listed terminal appears once or more.
                                 if (dv2.Count == 0)
                                 {
                                     dGv1.Rows.Add();
-                                    num = Convert.ToInt32(dv[num2][1]);
+                                    num = Convert.ToInt32(dv[portRow][1]);
                                     filterExpression = "RFIO装置登録ID = " + num.ToString();
                                     Tdv.RowFilter = filterExpression;
-                                    str6 = Tdv[0]["名称"].ToString();
-                                    dGv1["装置名称in", m_Row].Value = str6;
+                                    deviceName = Tdv[0]["名称"].ToString();
+                                    dGv1["装置名称in", m_Row].Value = deviceName;
                                     dGv1["端子名称in", m_Row].Value = setName;
-                                    dGv1["入力端子MYNO", m_Row].Value = str3;
+                                    dGv1["入力端子MYNO", m_Row].Value = inMyNo;
                                     Set_BkColor(1, m_InPColor, m_Row);
                                     Program.cMainLib.番号セット(m_Row, layer, setName, "", "", ref dGv1, dgv_配線登録);
                                     m_Row++;
@@ -369,27 +369,27 @@ namespace RFIO_V100.Forms
                             }
                             else if (Sel == 2)
                             {
-                                setName = dv[num2][11].ToString();
+                                setName = dv[portRow][11].ToString();
                                 layer = meisyo;
                                 // num is reused for several values below. After each matched
                                 // connection it no longer holds this terminal's MYNO.
-                                num = Convert.ToInt32(dv[num2][18]);
+                                num = Convert.ToInt32(dv[portRow][18]);
                                 // Finds unassigned connection rows whose 相手端子 is this terminal's
                                 // MYNO, meaning connections arriving at this output terminal.
                                 filterExpression = " 名称 <> '*' AND 名称 <> '!' AND 相手端子 = " + num + " AND 配線設計_登録ID = '0'";
                                 dv2.RowFilter = filterExpression;
-                                int num9 = 0;
-                                while (num9 < dv2.Count)
+                                int linkRow = 0;
+                                while (linkRow < dv2.Count)
                                 {
                                     dGv1.Rows.Add();
                                     dGv1["装置名称out", m_Row].Value = layer;
                                     dGv1["端子名称out", m_Row].Value = setName;
-                                    dGv1["出力端子MYNO", m_Row].Value = Convert.ToInt32(dv[num2][18]);
+                                    dGv1["出力端子MYNO", m_Row].Value = Convert.ToInt32(dv[portRow][18]);
                                     Set_BkColor(0, m_OutPColor, m_Row);
                                     // OPTION3_STR of the connection row is the MYNO of the input
                                     // terminal that drives it. Convert.ToInt32 throws if it is not
                                     // numeric.
-                                    num = Convert.ToInt32(dv2[num9]["OPTION3_STR"]);
+                                    num = Convert.ToInt32(dv2[linkRow]["OPTION3_STR"]);
                                     filterExpression = " 名称 <> '!' AND 名称 <> '*' AND MYNO = " + num + " AND 配線設計_登録ID <> '0'";
                                     dv3.RowFilter = filterExpression;
                                     if (dv3.Count != 0)
@@ -397,26 +397,26 @@ namespace RFIO_V100.Forms
                                         num = Convert.ToInt32(dv3[0][1]);
                                         filterExpression = "RFIO装置登録ID = " + num.ToString();
                                         Tdv.RowFilter = filterExpression;
-                                        str6 = Tdv[0]["名称"].ToString();
-                                        str5 = str6;
-                                        str4 = dv3[0][11].ToString();
-                                        dGv1["装置名称in", m_Row].Value = str6;
-                                        dGv1["端子名称in", m_Row].Value = str4;
+                                        deviceName = Tdv[0]["名称"].ToString();
+                                        partnerDevice = deviceName;
+                                        partnerTerminal = dv3[0][11].ToString();
+                                        dGv1["装置名称in", m_Row].Value = deviceName;
+                                        dGv1["端子名称in", m_Row].Value = partnerTerminal;
                                         dGv1["入力端子MYNO", m_Row].Value = Convert.ToInt32(dv3[0][18]);
                                         Set_BkColor(1, m_InPColor, m_Row);
-                                        Program.cMainLib.番号セット(m_Row, str5, str4, layer, setName, ref dGv1, dgv_配線登録);
-                                        int num10 = Convert.ToInt32(dv2[num9][12]);
-                                        int num11 = Convert.ToInt32(dv2[num9][13]);
-                                        int num12 = Convert.ToInt32(dv2[num9][15]);
-                                        int num13 = Convert.ToInt32(dv2[num9][16]);
-                                        dGv1["PARA0", m_Row].Value = num10.ToString();
-                                        dGv1["PARA1", m_Row].Value = num11.ToString();
-                                        dGv1["OPT0", m_Row].Value = num12.ToString();
-                                        dGv1["OPT1", m_Row].Value = num13.ToString();
-                                        dGv1["MYNO", m_Row].Value = Convert.ToString(dv2[num9][18]);
+                                        Program.cMainLib.番号セット(m_Row, partnerDevice, partnerTerminal, layer, setName, ref dGv1, dgv_配線登録);
+                                        int para0 = Convert.ToInt32(dv2[linkRow][12]);
+                                        int para1 = Convert.ToInt32(dv2[linkRow][13]);
+                                        int opt0 = Convert.ToInt32(dv2[linkRow][15]);
+                                        int opt1 = Convert.ToInt32(dv2[linkRow][16]);
+                                        dGv1["PARA0", m_Row].Value = para0.ToString();
+                                        dGv1["PARA1", m_Row].Value = para1.ToString();
+                                        dGv1["OPT0", m_Row].Value = opt0.ToString();
+                                        dGv1["OPT1", m_Row].Value = opt1.ToString();
+                                        dGv1["MYNO", m_Row].Value = Convert.ToString(dv2[linkRow][18]);
                                         // Arriving connections always use mode 0, and the output
                                         // cells keep the output colour set above.
-                                        Program.cMainLib.FEvent_Haisen_Set_Property(0, m_Row, num10, num11, num12, num13, ref dGv1);
+                                        Program.cMainLib.FEvent_Haisen_Set_Property(0, m_Row, para0, para1, opt0, opt1, ref dGv1);
                                         m_Row++;
                                     }
                                     else
@@ -424,7 +424,7 @@ namespace RFIO_V100.Forms
                                         Program.cMainLib.番号セット(m_Row, "", "", layer, setName, ref dGv1, dgv_配線登録);
                                         m_Row++;
                                     }
-                                    num9++;
+                                    linkRow++;
                                 }
                                 // The inner loop did not run, so num still holds this terminal's
                                 // MYNO from column 18.
@@ -439,7 +439,7 @@ namespace RFIO_V100.Forms
                                     m_Row++;
                                 }
                             }
-                            num2++;
+                            portRow++;
                         }
                         break;
 
@@ -464,12 +464,12 @@ namespace RFIO_V100.Forms
         {
             int count = 0;
             string filterExpression = "";
-            string str2 = "";
-            string str3 = "";
-            string str4 = "";
-            string str5 = "";
-            string str6 = "";
-            string str7 = "";
+            string partnerDirection = "";
+            string partnerTerminal = "";
+            string inTerminal = "";
+            string partnerDevice = "";
+            string inDevice = "";
+            string deviceName = "";
             try
             {
                 // view is built and given a row but is not read afterwards in this method.
@@ -480,63 +480,63 @@ namespace RFIO_V100.Forms
                 _Sekkeidv1.RowFilter = filterExpression;
                 for (int i = 0; i < _Sekkeidv1.Count; i++)
                 {
-                    str4 = _Sekkeidv1[i][11].ToString();
+                    inTerminal = _Sekkeidv1[i][11].ToString();
                     count = Convert.ToInt32(_Sekkeidv1[i][1]);
                     filterExpression = "RFIO装置登録ID = " + count.ToString();
                     _Torokudv.RowFilter = filterExpression;
-                    str6 = _Torokudv[0]["名称"].ToString();
-                    uint num5 = Convert.ToUInt32(_Sekkeidv1[i][18]);
+                    inDevice = _Torokudv[0]["名称"].ToString();
+                    uint inMyNo = Convert.ToUInt32(_Sekkeidv1[i][18]);
                     // The MYNO is unquoted here and compared with OPTION3_STR. Rows whose 型名 is
                     // "*" are excluded.
-                    filterExpression = "OPTION3_STR = " + num5 + " AND 配線設計_登録ID = '0' AND 型名 <> '*'";
+                    filterExpression = "OPTION3_STR = " + inMyNo + " AND 配線設計_登録ID = '0' AND 型名 <> '*'";
                     _Sekkeidv2.RowFilter = filterExpression;
                     for (int j = 0; j < _Sekkeidv2.Count; j++)
                     {
-                        int num4 = Convert.ToInt32(_Sekkeidv2[j][14]);
-                        filterExpression = " 名称 <> '!' AND 名称 <> '*' AND MYNO = " + num4 + " AND 配線設計_登録ID <> '0'";
+                        int partnerMyNo = Convert.ToInt32(_Sekkeidv2[j][14]);
+                        filterExpression = " 名称 <> '!' AND 名称 <> '*' AND MYNO = " + partnerMyNo + " AND 配線設計_登録ID <> '0'";
                         _Sekkeidv3.RowFilter = filterExpression;
                         // A row is added and given its input side for every connection. If the far
                         // terminal is missing, m_Row does not advance, so the next connection is
                         // written over this row.
                         dGv1.Rows.Add();
-                        dGv1["装置名称in", m_Row].Value = str6;
-                        dGv1["端子名称in", m_Row].Value = str4;
-                        dGv1["入力端子MYNO", m_Row].Value = num5;
+                        dGv1["装置名称in", m_Row].Value = inDevice;
+                        dGv1["端子名称in", m_Row].Value = inTerminal;
+                        dGv1["入力端子MYNO", m_Row].Value = inMyNo;
                         Set_BkColor(1, m_InPColor, m_Row);
                         if (_Sekkeidv3.Count != 0)
                         {
                             count = Convert.ToInt32(_Sekkeidv3[0][1]);
                             filterExpression = "RFIO装置登録ID = " + count.ToString();
                             _Torokudv.RowFilter = filterExpression;
-                            // _Torokudv is refiltered to the far device here. str6, the input
+                            // _Torokudv is refiltered to the far device here. inDevice, the input
                             // device name, was read earlier, so it is not affected.
-                            str7 = _Torokudv[0]["名称"].ToString();
-                            str5 = str7;
-                            str3 = _Sekkeidv3[0]["端子名称"].ToString();
-                            str2 = _Sekkeidv3[0][9].ToString();
-                            dGv1["装置名称out", m_Row].Value = str5;
-                            dGv1["端子名称out", m_Row].Value = str3;
-                            dGv1["出力端子MYNO", m_Row].Value = num4;
-                            int num7 = Convert.ToInt32(_Sekkeidv2[j][12]);
-                            int num8 = Convert.ToInt32(_Sekkeidv2[j][13]);
-                            int num9 = Convert.ToInt32(_Sekkeidv2[j][15]);
-                            int num10 = Convert.ToInt32(_Sekkeidv2[j][16]);
-                            dGv1["PARA0", m_Row].Value = num7.ToString();
-                            dGv1["PARA1", m_Row].Value = num8.ToString();
-                            dGv1["OPT0", m_Row].Value = num9.ToString();
-                            dGv1["OPT1", m_Row].Value = num10.ToString();
+                            deviceName = _Torokudv[0]["名称"].ToString();
+                            partnerDevice = deviceName;
+                            partnerTerminal = _Sekkeidv3[0]["端子名称"].ToString();
+                            partnerDirection = _Sekkeidv3[0][9].ToString();
+                            dGv1["装置名称out", m_Row].Value = partnerDevice;
+                            dGv1["端子名称out", m_Row].Value = partnerTerminal;
+                            dGv1["出力端子MYNO", m_Row].Value = partnerMyNo;
+                            int para0 = Convert.ToInt32(_Sekkeidv2[j][12]);
+                            int para1 = Convert.ToInt32(_Sekkeidv2[j][13]);
+                            int opt0 = Convert.ToInt32(_Sekkeidv2[j][15]);
+                            int opt1 = Convert.ToInt32(_Sekkeidv2[j][16]);
+                            dGv1["PARA0", m_Row].Value = para0.ToString();
+                            dGv1["PARA1", m_Row].Value = para1.ToString();
+                            dGv1["OPT0", m_Row].Value = opt0.ToString();
+                            dGv1["OPT1", m_Row].Value = opt1.ToString();
                             dGv1["MYNO", m_Row].Value = Convert.ToString(_Sekkeidv2[j][18]);
-                            if (str2 == "1")
+                            if (partnerDirection == "1")
                             {
-                                Program.cMainLib.FEvent_Haisen_Set_Property(1, m_Row, num7, num8, num9, num10, ref dGv1);
+                                Program.cMainLib.FEvent_Haisen_Set_Property(1, m_Row, para0, para1, opt0, opt1, ref dGv1);
                                 Set_BkColor(0, m_InPColor, m_Row);
                             }
                             else
                             {
-                                Program.cMainLib.FEvent_Haisen_Set_Property(0, m_Row, num7, num8, num9, num10, ref dGv1);
+                                Program.cMainLib.FEvent_Haisen_Set_Property(0, m_Row, para0, para1, opt0, opt1, ref dGv1);
                                 Set_BkColor(0, m_OutPColor, m_Row);
                             }
-                            Program.cMainLib.番号セット(m_Row, str6, str4, str5, str3, ref dGv1, dgv_配線登録);
+                            Program.cMainLib.番号セット(m_Row, inDevice, inTerminal, partnerDevice, partnerTerminal, ref dGv1, dgv_配線登録);
                             m_Row++;
                         }
                     }
@@ -548,12 +548,12 @@ namespace RFIO_V100.Forms
                         count = Convert.ToInt32(_Sekkeidv1[i][1]);
                         filterExpression = "RFIO装置登録ID = " + count.ToString();
                         _Torokudv.RowFilter = filterExpression;
-                        str7 = _Torokudv[0]["名称"].ToString();
-                        dGv1["装置名称in", m_Row].Value = str7;
-                        dGv1["端子名称in", m_Row].Value = str4;
-                        dGv1["入力端子MYNO", m_Row].Value = num5;
+                        deviceName = _Torokudv[0]["名称"].ToString();
+                        dGv1["装置名称in", m_Row].Value = deviceName;
+                        dGv1["端子名称in", m_Row].Value = inTerminal;
+                        dGv1["入力端子MYNO", m_Row].Value = inMyNo;
                         Set_BkColor(1, m_InPColor, m_Row);
-                        Program.cMainLib.番号セット(m_Row, str6, str4, "", "", ref dGv1, dgv_配線登録);
+                        Program.cMainLib.番号セット(m_Row, inDevice, inTerminal, "", "", ref dGv1, dgv_配線登録);
                         m_Row++;
                     }
                 }
@@ -573,27 +573,27 @@ namespace RFIO_V100.Forms
         /// </summary>
         private void SearchNo2Name(int No, ref string SName, ref string TName, ref string Attr)
         {
-            string str = " ";
-            string str2 = " ";
-            string str3 = " ";
+            string tanshiName = " ";
+            string soutiName = " ";
+            string attrStr = " ";
             int index = 0;
             while (index < dgv_配線設定.Rows.Count)
             {
                 // Convert.ToInt32 returns 0 for a null cell, so a No of 0 can match a row with an
                 // empty ID.
-                int num3 = Convert.ToInt32(dgv_配線設定[0, index].Value);
-                if (num3 == No)
+                int id = Convert.ToInt32(dgv_配線設定[0, index].Value);
+                if (id == No)
                 {
-                    str2 = dgv_配線設定[3, index].Value.ToString();
-                    str = dgv_配線設定[11, index].Value.ToString();
-                    str3 = dgv_配線設定[9, index].Value.ToString();
+                    soutiName = dgv_配線設定[3, index].Value.ToString();
+                    tanshiName = dgv_配線設定[11, index].Value.ToString();
+                    attrStr = dgv_配線設定[9, index].Value.ToString();
                     break;
                 }
                 index++;
             }
-            SName = str2;
-            TName = str;
-            Attr = str3;
+            SName = soutiName;
+            TName = tanshiName;
+            Attr = attrStr;
         }
 
         /// <summary>
