@@ -39,7 +39,7 @@ namespace RFIO_V100.Forms
         {
             try
             {
-                bool flag = base.ChgFlag != 0;
+                bool changed = base.ChgFlag != 0;
             }
             catch (Exception exception1)
             {
@@ -79,14 +79,14 @@ namespace RFIO_V100.Forms
         /// </summary>
         private void dGv0_RowPostPaint(object sender, DataGridViewRowPostPaintEventArgs e)
         {
-            int num = e.RowIndex + 1;
-            string s = num.ToString();
+            int rowNo = e.RowIndex + 1;
+            string s = rowNo.ToString();
             Font rowHeadCellFont = e.InheritedRowStyle.Font;
             Color foreColor = e.InheritedRowStyle.ForeColor;
             Rectangle rowBounds = e.RowBounds;
             int left = rowBounds.Left;
             rowBounds = e.RowBounds;
-            Rectangle rowHeadBounds = new Rectangle(left, rowBounds.Top, (int) (this.dGv1.RowHeadersWidth - 4), e.RowBounds.Height);
+            Rectangle rowHeadBounds = new Rectangle(left, rowBounds.Top, this.dGv1.RowHeadersWidth - 4, e.RowBounds.Height);
             TextRenderer.DrawText(e.Graphics, s, rowHeadCellFont, rowHeadBounds, foreColor, TextFormatFlags.Right | TextFormatFlags.VerticalCenter);
         }
 
@@ -105,14 +105,14 @@ namespace RFIO_V100.Forms
             TreeNode node = Program.cForm1.treeView1.SelectedNode;
             if (node != null)
             {
-                int num;
+                int i;
                 int level = node.Level;
                 // Terminal groups sit at tree level 3. From another level, up to four following
                 // visible nodes are tried; if none is level 3, the last node reached is used as it
                 // is.
                 if (level != 3)
                 {
-                    for (num = 0; num < 4; num++)
+                    for (i = 0; i < 4; i++)
                     {
                         node = node.NextVisibleNode;
                         if (node == null)
@@ -127,53 +127,53 @@ namespace RFIO_V100.Forms
                     }
                 }
                 char[] separator = new char[] { ',' };
-                string[] strArray = node.Name.Split(separator);
+                string[] fields = node.Name.Split(separator);
                 // The node name must have exactly five comma-separated fields; field 3 holds the
                 // MYNO of the group's first terminal. Any other shape leaves both grids unchanged.
-                if (strArray.Length == 5)
+                if (fields.Length == 5)
                 {
-                    int myno = Convert.ToInt32(strArray[3]);
+                    int myno = Convert.ToInt32(fields[3]);
                     DataView dv = Program.cDBOpretion.GetDataView("配線設計_設定");
                     // The eight terminals have consecutive MYNO values: base 100 gives rows for
                     // 100 to 107.
-                    for (num = 0; num < 8; num++)
+                    for (i = 0; i < 8; i++)
                     {
-                        dv.RowFilter = " 配線設計_登録ID <> '0' AND MYNO = " + (myno + num);
+                        dv.RowFilter = " 配線設計_登録ID <> '0' AND MYNO = " + (myno + i);
                         // A row is written only when exactly one registered record matches. With
                         // zero or duplicate matches, that row is cleared.
                         if (dv.Count == 1)
                         {
-                            this.dGv0.Rows[num].Cells[0].Value = dv[0]["端子名称"].ToString();
+                            this.dGv0.Rows[i].Cells[0].Value = dv[0]["端子名称"].ToString();
                             if (Convert.ToInt32(dv[0]["初期値"]) == 0)
                             {
-                                this.dGv0.Rows[num].Cells[1].Value = "OFF";
+                                this.dGv0.Rows[i].Cells[1].Value = "OFF";
                             }
                             else
                             {
-                                this.dGv0.Rows[num].Cells[1].Value = "ON";
+                                this.dGv0.Rows[i].Cells[1].Value = "ON";
                             }
                             // Direction value 1 means input; every other value is shown as output.
                             if (Convert.ToInt32(dv[0]["方向"]) == 1)
                             {
-                                this.dGv0.Rows[num].Cells[2].Value = "入力";
-                                this.dGv0.Rows[num].Cells[0].Style.BackColor = this.m_InPColor;
+                                this.dGv0.Rows[i].Cells[2].Value = "入力";
+                                this.dGv0.Rows[i].Cells[0].Style.BackColor = this.m_InPColor;
                             }
                             else
                             {
-                                this.dGv0.Rows[num].Cells[2].Value = "出力";
-                                this.dGv0.Rows[num].Cells[0].Style.BackColor = this.m_OutPColor;
+                                this.dGv0.Rows[i].Cells[2].Value = "出力";
+                                this.dGv0.Rows[i].Cells[0].Style.BackColor = this.m_OutPColor;
                             }
                             // The hidden MYNO column is what a later click reads to rebuild the
                             // link grid.
-                            this.dGv0.Rows[num].Cells[3].Value = myno + num;
+                            this.dGv0.Rows[i].Cells[3].Value = myno + i;
                         }
                         else
                         {
-                            this.dGv0.Rows[num].Cells[0].Value = null;
-                            this.dGv0.Rows[num].Cells[1].Value = null;
-                            this.dGv0.Rows[num].Cells[2].Value = null;
-                            this.dGv0.Rows[num].Cells[3].Value = null;
-                            this.dGv0.Rows[num].Cells[0].Style.BackColor = this.m_NonColor;
+                            this.dGv0.Rows[i].Cells[0].Value = null;
+                            this.dGv0.Rows[i].Cells[1].Value = null;
+                            this.dGv0.Rows[i].Cells[2].Value = null;
+                            this.dGv0.Rows[i].Cells[3].Value = null;
+                            this.dGv0.Rows[i].Cells[0].Style.BackColor = this.m_NonColor;
                         }
                     }
                     // The mode comes from the first terminal only. If it has no single match,
@@ -371,81 +371,81 @@ namespace RFIO_V100.Forms
         {
             if (Program.cForm1.treeView1.SelectedNode != null)
             {
-                int num5;
-                int num3 = 0;
+                int index;
+                int gridRow = 0;
                 DataView dataView = Program.cDBOpretion.GetDataView("配線設計_設定");
                 DataView dv = Program.cDBOpretion.GetDataView("配線設計_設定");
                 Form_00400.MyDispDataGridVewColumSet(this.m_DisplayMode, ref this.dGv1);
                 // Old image cells are released before the rows are cleared and rebuilt.
-                for (num5 = 0; num5 < this.dGv1.RowCount; num5++)
+                for (index = 0; index < this.dGv1.RowCount; index++)
                 {
-                    this.dGv1.Rows[num5].Cells["入力信号検知方向"].Dispose();
+                    this.dGv1.Rows[index].Cells["入力信号検知方向"].Dispose();
                 }
                 this.dGv1.Rows.Clear();
                 // A 配線設計_登録ID of '0' marks link records; terminal records carry a non-zero ID.
                 dataView.RowFilter = " 配線設計_登録ID = '0' AND OPTION3_STR = '" + _myno + "'";
-                for (num5 = 0; num5 < dataView.Count; num5++)
+                for (index = 0; index < dataView.Count; index++)
                 {
                     // At most 30 link records are read. Each may match several partner rows, so
                     // the grid can grow past 31 rows.
-                    if (num5 == 30)
+                    if (index == 30)
                     {
                         break;
                     }
-                    dv.RowFilter = " MYNO = " + Convert.ToInt32(dataView[num5]["相手端子"]);
+                    dv.RowFilter = " MYNO = " + Convert.ToInt32(dataView[index]["相手端子"]);
                     for (int i = 0; i < dv.Count; i++)
                     {
                         this.dGv1.Rows.Add(1);
-                        this.dGv1.Rows[num3].Cells["入力信号検知方向"] = new DataGridViewImageCell();
-                        this.dGv1.Rows[num3].Cells["入力信号検知方向"].Value = Resources.空白;
-                        this.dGv1.Rows[num3].Cells["端子名称out"].Value = dv[i]["端子名称"];
+                        this.dGv1.Rows[gridRow].Cells["入力信号検知方向"] = new DataGridViewImageCell();
+                        this.dGv1.Rows[gridRow].Cells["入力信号検知方向"].Value = Resources.空白;
+                        this.dGv1.Rows[gridRow].Cells["端子名称out"].Value = dv[i]["端子名称"];
                         // Columns 12, 13, 15, 16, 17 and 18 of the link record fill PARA0, PARA1,
                         // OPT0, OPT1, 入力端子MYNO and MYNO in that order. Column 18 is read as
                         // unsigned.
-                        int num6 = Convert.ToInt32(dataView[num5][12]);
-                        this.dGv1.Rows[num3].Cells["PARA0"].Value = num6;
-                        int num7 = Convert.ToInt32(dataView[num5][13]);
-                        this.dGv1.Rows[num3].Cells["PARA1"].Value = num7;
-                        int num8 = Convert.ToInt32(dataView[num5][15]);
-                        this.dGv1.Rows[num3].Cells["OPT0"].Value = num8.ToString();
-                        int num9 = Convert.ToInt32(dataView[num5][0x10]);
-                        this.dGv1.Rows[num3].Cells["OPT1"].Value = num9.ToString();
-                        int num10 = Convert.ToInt32(dataView[num5][0x11]);
-                        this.dGv1.Rows[num3].Cells["入力端子MYNO"].Value = num10.ToString();
-                        uint num11 = Convert.ToUInt32(dataView[num5][0x12]);
-                        this.dGv1.Rows[num3].Cells["MYNO"].Value = num11.ToString();
+                        int para0 = Convert.ToInt32(dataView[index][12]);
+                        this.dGv1.Rows[gridRow].Cells["PARA0"].Value = para0;
+                        int para1 = Convert.ToInt32(dataView[index][13]);
+                        this.dGv1.Rows[gridRow].Cells["PARA1"].Value = para1;
+                        int opt0 = Convert.ToInt32(dataView[index][15]);
+                        this.dGv1.Rows[gridRow].Cells["OPT0"].Value = opt0.ToString();
+                        int opt1 = Convert.ToInt32(dataView[index][0x10]);
+                        this.dGv1.Rows[gridRow].Cells["OPT1"].Value = opt1.ToString();
+                        int inMyNo = Convert.ToInt32(dataView[index][0x11]);
+                        this.dGv1.Rows[gridRow].Cells["入力端子MYNO"].Value = inMyNo.ToString();
+                        uint myNo = Convert.ToUInt32(dataView[index][0x12]);
+                        this.dGv1.Rows[gridRow].Cells["MYNO"].Value = myNo.ToString();
                         // The colour follows the partner terminal's direction (column 9): 1 uses
                         // the input colour; anything else uses the output colour. The first
                         // argument passed on is 1 or 0 to match.
                         if (Convert.ToInt32(dv[i][9]) == 1)
                         {
-                            this.dGv1.Rows[num3].Cells["OutSno"].Style.BackColor = this.m_InPColor;
-                            this.dGv1.Rows[num3].Cells["OutTno"].Style.BackColor = this.m_InPColor;
-                            this.dGv1.Rows[num3].Cells["OutFullNo"].Style.BackColor = this.m_InPColor;
-                            this.dGv1.Rows[num3].Cells["装置名称Out"].Style.BackColor = this.m_InPColor;
-                            this.dGv1.Rows[num3].Cells["端子名称out"].Style.BackColor = this.m_InPColor;
-                            Program.cMainLib.FEvent_Haisen_Set_Property(1, num3, num6, num7, num8, num9, ref this.dGv1);
+                            this.dGv1.Rows[gridRow].Cells["OutSno"].Style.BackColor = this.m_InPColor;
+                            this.dGv1.Rows[gridRow].Cells["OutTno"].Style.BackColor = this.m_InPColor;
+                            this.dGv1.Rows[gridRow].Cells["OutFullNo"].Style.BackColor = this.m_InPColor;
+                            this.dGv1.Rows[gridRow].Cells["装置名称Out"].Style.BackColor = this.m_InPColor;
+                            this.dGv1.Rows[gridRow].Cells["端子名称out"].Style.BackColor = this.m_InPColor;
+                            Program.cMainLib.FEvent_Haisen_Set_Property(1, gridRow, para0, para1, opt0, opt1, ref this.dGv1);
                         }
                         else
                         {
-                            this.dGv1.Rows[num3].Cells["OutSno"].Style.BackColor = this.m_OutPColor;
-                            this.dGv1.Rows[num3].Cells["OutTno"].Style.BackColor = this.m_OutPColor;
-                            this.dGv1.Rows[num3].Cells["OutFullNo"].Style.BackColor = this.m_OutPColor;
-                            this.dGv1.Rows[num3].Cells["装置名称Out"].Style.BackColor = this.m_OutPColor;
-                            this.dGv1.Rows[num3].Cells["端子名称out"].Style.BackColor = this.m_OutPColor;
-                            Program.cMainLib.FEvent_Haisen_Set_Property(0, num3, num6, num7, num8, num9,ref this.dGv1);
+                            this.dGv1.Rows[gridRow].Cells["OutSno"].Style.BackColor = this.m_OutPColor;
+                            this.dGv1.Rows[gridRow].Cells["OutTno"].Style.BackColor = this.m_OutPColor;
+                            this.dGv1.Rows[gridRow].Cells["OutFullNo"].Style.BackColor = this.m_OutPColor;
+                            this.dGv1.Rows[gridRow].Cells["装置名称Out"].Style.BackColor = this.m_OutPColor;
+                            this.dGv1.Rows[gridRow].Cells["端子名称out"].Style.BackColor = this.m_OutPColor;
+                            Program.cMainLib.FEvent_Haisen_Set_Property(0, gridRow, para0, para1, opt0, opt1,ref this.dGv1);
                         }
-                        num3++;
+                        gridRow++;
                     }
                 }
                 // Blank rows are added up to 31 so the grid keeps a fixed height. If 31 or more
                 // link rows already exist, nothing is added.
-                while (num3 < 0x1f)
+                while (gridRow < 0x1f)
                 {
                     this.dGv1.Rows.Add(1);
-                    this.dGv1.Rows[num3].Cells["入力信号検知方向"] = new DataGridViewImageCell();
-                    this.dGv1.Rows[num3].Cells["入力信号検知方向"].Value = Resources.空白;
-                    num3++;
+                    this.dGv1.Rows[gridRow].Cells["入力信号検知方向"] = new DataGridViewImageCell();
+                    this.dGv1.Rows[gridRow].Cells["入力信号検知方向"].Value = Resources.空白;
+                    gridRow++;
                 }
                 // Clears the selection so no link row looks picked after a rebuild.
                 this.dGv1.CurrentCell = null;
@@ -461,10 +461,10 @@ namespace RFIO_V100.Forms
             if (Program.cForm1.treeView1.SelectedNode != null)
             {
                 int i;
-                int num3 = 0;
+                int gridRow = 0;
                 DataView dataView = Program.cDBOpretion.GetDataView("配線設計_登録");
                 DataView dv = Program.cDBOpretion.GetDataView("配線設計_設定");
-                DataView view3 = Program.cDBOpretion.GetDataView("配線設計_設定");
+                DataView sourceView = Program.cDBOpretion.GetDataView("配線設計_設定");
                 Form_00400.MyDispDataGridVewColumSet(this.m_DisplayMode, ref this.dGv1);
                 for (i = 0; i < this.dGv1.RowCount; i++)
                 {
@@ -479,46 +479,46 @@ namespace RFIO_V100.Forms
                     {
                         break;
                     }
-                    view3.RowFilter = " MYNO = " + Convert.ToInt32(dv[i]["OPTION3_STR"]);
-                    for (int j = 0; j < view3.Count; j++)
+                    sourceView.RowFilter = " MYNO = " + Convert.ToInt32(dv[i]["OPTION3_STR"]);
+                    for (int j = 0; j < sourceView.Count; j++)
                     {
                         this.dGv1.Rows.Add(1);
-                        this.dGv1.Rows[num3].Cells["入力信号検知方向"] = new DataGridViewImageCell();
-                        this.dGv1.Rows[num3].Cells["入力信号検知方向"].Value = Resources.空白;
-                        int num5 = Convert.ToInt32(view3[j]["配線設計_登録ID"]);
-                        dataView.RowFilter = " RFIO装置登録ID = " + num5;
+                        this.dGv1.Rows[gridRow].Cells["入力信号検知方向"] = new DataGridViewImageCell();
+                        this.dGv1.Rows[gridRow].Cells["入力信号検知方向"].Value = Resources.空白;
+                        int deviceId = Convert.ToInt32(sourceView[j]["配線設計_登録ID"]);
+                        dataView.RowFilter = " RFIO装置登録ID = " + deviceId;
                         // The device name is filled only when exactly one registration row
                         // matches. Otherwise the cell stays empty.
                         if (dataView.Count == 1)
                         {
-                            this.dGv1.Rows[num3].Cells["装置名称in"].Value = dataView[0]["名称"].ToString();
+                            this.dGv1.Rows[gridRow].Cells["装置名称in"].Value = dataView[0]["名称"].ToString();
                         }
-                        this.dGv1.Rows[num3].Cells["端子名称in"].Value = view3[j]["端子名称"].ToString();
-                        int num6 = Convert.ToInt32(dv[i][12]);
-                        this.dGv1.Rows[num3].Cells["PARA0"].Value = num6;
-                        int num7 = Convert.ToInt32(dv[i][13]);
-                        this.dGv1.Rows[num3].Cells["PARA1"].Value = num7;
-                        int num8 = Convert.ToInt32(dv[i][15]);
-                        this.dGv1.Rows[num3].Cells["OPT0"].Value = num8.ToString();
-                        int num9 = Convert.ToInt32(dv[i][0x10]);
-                        this.dGv1.Rows[num3].Cells["OPT1"].Value = num9.ToString();
-                        int num10 = Convert.ToInt32(dv[i][0x11]);
-                        this.dGv1.Rows[num3].Cells["入力端子MYNO"].Value = num10.ToString();
-                        uint num11 = Convert.ToUInt32(dv[i][0x12]);
-                        this.dGv1.Rows[num3].Cells["MYNO"].Value = num11.ToString();
-                        this.dGv1.Rows[num3].Cells["装置名称in"].Style.BackColor = this.m_InPColor;
-                        this.dGv1.Rows[num3].Cells["端子名称in"].Style.BackColor = this.m_InPColor;
+                        this.dGv1.Rows[gridRow].Cells["端子名称in"].Value = sourceView[j]["端子名称"].ToString();
+                        int para0 = Convert.ToInt32(dv[i][12]);
+                        this.dGv1.Rows[gridRow].Cells["PARA0"].Value = para0;
+                        int para1 = Convert.ToInt32(dv[i][13]);
+                        this.dGv1.Rows[gridRow].Cells["PARA1"].Value = para1;
+                        int opt0 = Convert.ToInt32(dv[i][15]);
+                        this.dGv1.Rows[gridRow].Cells["OPT0"].Value = opt0.ToString();
+                        int opt1 = Convert.ToInt32(dv[i][0x10]);
+                        this.dGv1.Rows[gridRow].Cells["OPT1"].Value = opt1.ToString();
+                        int inMyNo = Convert.ToInt32(dv[i][0x11]);
+                        this.dGv1.Rows[gridRow].Cells["入力端子MYNO"].Value = inMyNo.ToString();
+                        uint myNo = Convert.ToUInt32(dv[i][0x12]);
+                        this.dGv1.Rows[gridRow].Cells["MYNO"].Value = myNo.ToString();
+                        this.dGv1.Rows[gridRow].Cells["装置名称in"].Style.BackColor = this.m_InPColor;
+                        this.dGv1.Rows[gridRow].Cells["端子名称in"].Style.BackColor = this.m_InPColor;
                         // Rows in this mode are always coloured as input and passed on with 0.
-                        Program.cMainLib.FEvent_Haisen_Set_Property(0, num3, num6, num7, num8, num9,ref this.dGv1);
-                        num3++;
+                        Program.cMainLib.FEvent_Haisen_Set_Property(0, gridRow, para0, para1, opt0, opt1,ref this.dGv1);
+                        gridRow++;
                     }
                 }
-                while (num3 < 0x1f)
+                while (gridRow < 0x1f)
                 {
                     this.dGv1.Rows.Add(1);
-                    this.dGv1.Rows[num3].Cells["入力信号検知方向"] = new DataGridViewImageCell();
-                    this.dGv1.Rows[num3].Cells["入力信号検知方向"].Value = Resources.空白;
-                    num3++;
+                    this.dGv1.Rows[gridRow].Cells["入力信号検知方向"] = new DataGridViewImageCell();
+                    this.dGv1.Rows[gridRow].Cells["入力信号検知方向"].Value = Resources.空白;
+                    gridRow++;
                 }
                 this.dGv1.CurrentCell = null;
             }
