@@ -26,10 +26,10 @@ namespace RFIO_V100.Forms
 			{
 				_ = dGv1.CurrentCell.ColumnIndex;
 				int rowIndex = dGv1.CurrentCell.RowIndex;
-				string text = "";
-				string text2 = "";
-				string text3 = "";
-				string text4 = "";
+				string inName = "";
+				string outName = "";
+				string swapName = "";
+				string deviceName = "";
 				// A row with neither an input nor an output terminal name has no tree position, so
 				// there is nothing to select.
 				if (dGv1["端子名称in", rowIndex].Value == null && dGv1["端子名称out", rowIndex].Value == null)
@@ -38,24 +38,24 @@ namespace RFIO_V100.Forms
 				}
 				if (dGv1["端子名称in", rowIndex].Value != null)
 				{
-					text = dGv1["端子名称in", rowIndex].Value.ToString();
+					inName = dGv1["端子名称in", rowIndex].Value.ToString();
 				}
 				else
 				{
-					text = "";
+					inName = "";
 				}
 				if (dGv1["端子名称out", rowIndex].Value != null)
 				{
-					text2 = dGv1["端子名称out", rowIndex].Value.ToString();
+					outName = dGv1["端子名称out", rowIndex].Value.ToString();
 				}
 				else
 				{
-					text2 = "";
+					outName = "";
 				}
 				DataView Matching_INFO = new DataView();
 				// Looks up the input terminal among registered settings; rows whose 配線設計_登録ID is
 				// '0' are excluded.
-				string filter = "配線設計_登録ID <> '0' AND 端子名称 = '" + EscapeFilterValue(text) + "'";
+				string filter = "配線設計_登録ID <> '0' AND 端子名称 = '" + EscapeFilterValue(inName) + "'";
 				if (Program.cDBOpretion.DataBase_Search("配線設計_設定", filter, ref Matching_INFO) == 0 || Matching_INFO.Count == 0)
 				{
 					return;
@@ -65,35 +65,35 @@ namespace RFIO_V100.Forms
 				// the connection.
 				if (Convert.ToInt32(Matching_INFO[0][9]) == 0)
 				{
-					text3 = text;
-					text = text2;
-					text2 = text3;
+					swapName = inName;
+					inName = outName;
+					outName = swapName;
 					if (dGv1["装置名称out", rowIndex].Value != null)
 					{
-						text4 = dGv1["装置名称out", rowIndex].Value.ToString();
+						deviceName = dGv1["装置名称out", rowIndex].Value.ToString();
 					}
 					else
 					{
-						text4 = "";
+						deviceName = "";
 					}
 				}
 				else if (dGv1["装置名称in", rowIndex].Value != null)
 				{
-					text4 = dGv1["装置名称in", rowIndex].Value.ToString();
+					deviceName = dGv1["装置名称in", rowIndex].Value.ToString();
 				}
 				else
 				{
-					text4 = "";
+					deviceName = "";
 				}
 				// Mode 0 searches with an output name and mode 1 with only an input name. When
 				// both are empty no search runs, and the previously selected node is highlighted.
-				if (text2 != "")
+				if (outName != "")
 				{
-					TreePosSrch(0, text4, text, text2, rowIndex);
+					TreePosSrch(0, deviceName, inName, outName, rowIndex);
 				}
-				else if (text != "")
+				else if (inName != "")
 				{
-					TreePosSrch(1, text4, text, text2, rowIndex);
+					TreePosSrch(1, deviceName, inName, outName, rowIndex);
 				}
 				treeView1.SelectedNode.BackColor = SystemColors.Highlight;
 				treeView1.SelectedNode.ForeColor = Color.White;
@@ -118,8 +118,8 @@ namespace RFIO_V100.Forms
 				{
 					return;
 				}
-				object obj = sender;
-				DataGridView dataGridView = (DataGridView)obj;
+				object source = sender;
+				DataGridView dataGridView = (DataGridView)source;
 				if (dataGridView.RowHeadersVisible)
 				{
 					Rectangle bounds = new Rectangle(e.RowBounds.Left, e.RowBounds.Top, dataGridView.RowHeadersWidth, e.RowBounds.Height);
@@ -154,19 +154,19 @@ namespace RFIO_V100.Forms
 		public void dGv1_CellDoubleClick(object sender)
 		{
 			int rowIndex = dGv1.CurrentCell.RowIndex;
-			string text = "";
-			string text2 = "";
+			string terminalOut = "";
+			string terminalIn = "";
 			try
 			{
 				if (dGv1.ContextMenuStrip == contextMenuStrip2)
 				{
 					if (dGv1["端子名称out", rowIndex].Value != null)
 					{
-						text = Convert.ToString(dGv1["端子名称out", rowIndex].Value);
+						terminalOut = Convert.ToString(dGv1["端子名称out", rowIndex].Value);
 					}
-					text2 = Convert.ToString(dGv1["端子名称in", rowIndex].Value);
+					terminalIn = Convert.ToString(dGv1["端子名称in", rowIndex].Value);
 					_ = Convert.ToInt32(dGv1["入力端子MYNO", rowIndex].Value);
-					if (text2 != "" && dGv1.RowCount != 0)
+					if (terminalIn != "" && dGv1.RowCount != 0)
 					{
 						TransferInfoSet(sender, 0);
 					}
@@ -176,18 +176,18 @@ namespace RFIO_V100.Forms
 				{
 					if (dGv1["端子名称out", rowIndex].Value != null)
 					{
-						text = Convert.ToString(dGv1["端子名称out", rowIndex].Value);
+						terminalOut = Convert.ToString(dGv1["端子名称out", rowIndex].Value);
 					}
-					text2 = Convert.ToString(dGv1["端子名称in", rowIndex].Value);
+					terminalIn = Convert.ToString(dGv1["端子名称in", rowIndex].Value);
 					_ = Convert.ToInt32(dGv1["入力端子MYNO", rowIndex].Value);
-					if (text2 == "")
+					if (terminalIn == "")
 					{
 						if (Program.cMainLib.FEvent_HaisenTansiSel(ref dGv1, dgv_配線登録, ref dgv_配線設定, textBox3, T_MYNO) == 0)
 						{
 							return;
 						}
 					}
-					else if (text == "")
+					else if (terminalOut == "")
 					{
 						Program.cMainLib.FEvent_HaisenTansiSel(ref dGv1, dgv_配線登録, ref dgv_配線設定, textBox3, T_MYNO);
 						return;
@@ -431,8 +431,8 @@ namespace RFIO_V100.Forms
 				}
 				_ = dGv1.CurrentCell.ColumnIndex;
 				int rowIndex = dGv1.CurrentCell.RowIndex;
-				string text = Convert.ToString(dGv1["端子名称out", rowIndex].Value);
-				if (text == "")
+				string outName = Convert.ToString(dGv1["端子名称out", rowIndex].Value);
+				if (outName == "")
 				{
 					Program.cMainLib.FEvent_HaisenTansiSel(ref dGv1, dgv_配線登録, ref dgv_配線設定, textBox3, T_MYNO);
 					return;
@@ -472,22 +472,22 @@ namespace RFIO_V100.Forms
 							return;
 						}
 						a_ID_List[0] = selectDialog.m_SelTbl[0];
-						string item = dGv1["装置名称in", 0].Value.ToString();
-						string item2 = dGv1["端子名称in", 0].Value.ToString();
-						string item3 = Hai_INFO[0][3].ToString();
-						string item4 = Hai_INFO[0][11].ToString();
+						string inDevice = dGv1["装置名称in", 0].Value.ToString();
+						string inTerminal = dGv1["端子名称in", 0].Value.ToString();
+						string partnerDevice = Hai_INFO[0][3].ToString();
+						string partnerTerminal = Hai_INFO[0][11].ToString();
 						dGv1.Rows.Insert(rowIndex, new object[0]);
-						dGv1["装置名称in", rowIndex].Value = item;
-						dGv1["端子名称in", rowIndex].Value = item2;
-						dGv1["装置名称out", rowIndex].Value = item3;
-						dGv1["端子名称out", rowIndex].Value = item4;
+						dGv1["装置名称in", rowIndex].Value = inDevice;
+						dGv1["端子名称in", rowIndex].Value = inTerminal;
+						dGv1["装置名称out", rowIndex].Value = partnerDevice;
+						dGv1["端子名称out", rowIndex].Value = partnerTerminal;
 						dGv1["入力端子MYNO", rowIndex].Value = num2;
 						dGv1["装置名称in", rowIndex].Style.BackColor = m_InPColor;
 						dGv1["端子名称in", rowIndex].Style.BackColor = m_InPColor;
 						dGv1["InSno", rowIndex].Style.BackColor = m_InPColor;
 						dGv1["InTno", rowIndex].Style.BackColor = m_InPColor;
 						dGv1["InFullNo", rowIndex].Style.BackColor = m_InPColor;
-						a_Filter = "端子名称 = '" + EscapeFilterValue(item4) + "' AND 配線設計_登録ID <> '0'";
+						a_Filter = "端子名称 = '" + EscapeFilterValue(partnerTerminal) + "' AND 配線設計_登録ID <> '0'";
 						if (Program.cDBOpretion.DataBase_Search("配線設計_設定", a_Filter, ref Soti_INFO) == 0)
 						{
 							return;
@@ -523,7 +523,7 @@ namespace RFIO_V100.Forms
 						}
 						string DelID2 = DataView0[0][2].ToString();
 						CurrentCellSet(rowIndex);
-						F00230_EventInsert(DelID2, textBox3.Text, item2);
+						F00230_EventInsert(DelID2, textBox3.Text, inTerminal);
 						m_DisTreeMove2 = 1;
 						MakeTreeView(0);
 						m_TV_Name = dGv1["端子名称out", rowIndex].Value.ToString();
@@ -591,9 +591,9 @@ namespace RFIO_V100.Forms
 								{
 									if (GNode[deviceIndex, portIndex, outIndex] == null)
 									{
-										string text = dGv1["端子名称out", rowIndex].Value.ToString();
+										string terminalOut = dGv1["端子名称out", rowIndex].Value.ToString();
 										myNo = dGv1["出力端子MYNO", rowIndex].Value.ToString();
-										GNode[deviceIndex, portIndex, outIndex] = GRoot[deviceIndex, portIndex].Nodes.Add(text, text, myNo);
+										GNode[deviceIndex, portIndex, outIndex] = GRoot[deviceIndex, portIndex].Nodes.Add(terminalOut, terminalOut, myNo);
 										treeView1.SelectedNode.BackColor = Color.White;
 										treeView1.SelectedNode.ForeColor = Color.Black;
 										// m_DisTreeMove is raised only while the selection is
@@ -735,7 +735,7 @@ namespace RFIO_V100.Forms
 		/// </summary>
 		public int F00230_EventInsert(string KataNameStr, string SoutiNameStr, string TanshiNameStr)
 		{
-			int num = 1;
+			int result = 1;
 			try
 			{
 				int index = dGv1.CurrentCell.RowIndex;
@@ -744,92 +744,92 @@ namespace RFIO_V100.Forms
 				DataView DataView0 = null;
 				if (Program.cDBOpretion.DataBase_Search("配線設計_設定", filter, ref DataView0) == 0)
 				{
-					return num;
+					return result;
 				}
-				int num2 = -1;
-				int num3 = 0;
+				int matchIndex = -1;
+				int i = 0;
 				while (true)
 				{
-					if (num3 < DataView0.Count)
+					if (i < DataView0.Count)
 					{
 						// Matching uses the input MYNO of the grid row below the current one,
 						// compared with column 18.
-						if (Convert.ToInt32(dGv1["入力端子MYNO", index + 1].Value) == Convert.ToInt32(DataView0[num3][18]))
+						if (Convert.ToInt32(dGv1["入力端子MYNO", index + 1].Value) == Convert.ToInt32(DataView0[i][18]))
 						{
-							num2 = num3;
+							matchIndex = i;
 							break;
 						}
-						num3++;
+						i++;
 						continue;
 					}
 					break;
 				}
 				// With no matching candidate, the row is added through FEvent_HaisenAdd instead.
-				if (num2 == -1)
+				if (matchIndex == -1)
 				{
 					return Program.cMainLib.FEvent_HaisenAdd(KataNameStr, SoutiNameStr, TanshiNameStr, ref dGv1, ref dgv_配線設定);
 				}
-				// num4 is column 18 of the first unregistered row matching the type, device,
+				// insertMyNo is column 18 of the first unregistered row matching the type, device,
 				// terminal and candidate's number. It stays 0 if there is none.
-				int num4 = 0;
+				int insertMyNo = 0;
 				DataView DataView2 = Program.cDBOpretion.GetDataView("配線設計_設定");
-				for (num3 = 0; num3 < DataView2.Count; num3++)
+				for (i = 0; i < DataView2.Count; i++)
 				{
-					if (Convert.ToInt32(DataView2[num3][1]) == 0)
+					if (Convert.ToInt32(DataView2[i][1]) == 0)
 					{
-						string kataName = Convert.ToString(DataView2[num3][2]);
-						string soutiName = Convert.ToString(DataView2[num3][3]);
-						string tanshiName = Convert.ToString(DataView2[num3][11]);
-						int num5 = Convert.ToInt32(DataView2[num3][18]);
-						if (kataName == KataNameStr && soutiName == SoutiNameStr && tanshiName == TanshiNameStr && num5 == Convert.ToInt32(DataView0[num2][18]))
+						string kataName = Convert.ToString(DataView2[i][2]);
+						string soutiName = Convert.ToString(DataView2[i][3]);
+						string tanshiName = Convert.ToString(DataView2[i][11]);
+						int rowMyNo = Convert.ToInt32(DataView2[i][18]);
+						if (kataName == KataNameStr && soutiName == SoutiNameStr && tanshiName == TanshiNameStr && rowMyNo == Convert.ToInt32(DataView0[matchIndex][18]))
 						{
-							num4 = num5;
+							insertMyNo = rowMyNo;
 							break;
 						}
 					}
 				}
-				// Every matching row numbered num4 or higher is shifted up by one to make room.
-				// For example, with num4 = 3, rows numbered 3 and 5 become 4 and 6, and a row
+				// Every matching row numbered insertMyNo or higher is shifted up by one to make room.
+				// For example, with insertMyNo = 3, rows numbered 3 and 5 become 4 and 6, and a row
 				// numbered 2 is unchanged.
-				for (num3 = 0; num3 < DataView2.Count; num3++)
+				for (i = 0; i < DataView2.Count; i++)
 				{
-					if (Convert.ToInt32(DataView2[num3][1]) != 0)
+					if (Convert.ToInt32(DataView2[i][1]) != 0)
 					{
 						continue;
 					}
-					string kataName2 = Convert.ToString(DataView2[num3][2]);
-					string soutiName2 = Convert.ToString(DataView2[num3][3]);
-					string tanshiName2 = Convert.ToString(DataView2[num3][11]);
-					_ = Convert.ToInt32(DataView2[num3][18]);
+					string kataName2 = Convert.ToString(DataView2[i][2]);
+					string soutiName2 = Convert.ToString(DataView2[i][3]);
+					string tanshiName2 = Convert.ToString(DataView2[i][11]);
+					_ = Convert.ToInt32(DataView2[i][18]);
 					if (kataName2 == KataNameStr && soutiName2 == SoutiNameStr && tanshiName2 == TanshiNameStr)
 					{
-						int num6 = Convert.ToInt32(DataView2[num3][18]);
-						if (num4 <= num6)
+						int rowMyNo = Convert.ToInt32(DataView2[i][18]);
+						if (insertMyNo <= rowMyNo)
 						{
-							DataView2[num3][18] = num6 + 1;
+							DataView2[i][18] = rowMyNo + 1;
 						}
 					}
 				}
 				dgv_配線設定.Rows.Add(1);
 				// The new row's index is taken from the table view's count and used to index
 				// dgv_配線設定, so the two row counts must stay in step.
-				int index2 = Program.cDBOpretion.GetDataView("配線設計_設定").Count - 1;
-				dgv_配線設定.Rows[index2].Cells[18].Value = T_MYNO.Text;
+				int newRow = Program.cDBOpretion.GetDataView("配線設計_設定").Count - 1;
+				dgv_配線設定.Rows[newRow].Cells[18].Value = T_MYNO.Text;
 				dGv1["入力端子MYNO", index].Value = T_MYNO.Text;
-				Program.cMainLib.FEvent_HaisenDataSet(dGv1, ref dgv_配線設定, KataNameStr, SoutiNameStr, index, index2);
+				Program.cMainLib.FEvent_HaisenDataSet(dGv1, ref dgv_配線設定, KataNameStr, SoutiNameStr, index, newRow);
 				if (Program.cDBOpretion.DataBase_Override("配線設計_設定", dgv_配線設定, 0, dgv_配線設定.Rows.Count, 0) == 0)
 				{
-					return num;
+					return result;
 				}
 				// The grid row gets the ID only after the save succeeds.
-				dGv1["ID", index].Value = dgv_配線設定.Rows[index2].Cells[0].Value;
+				dGv1["ID", index].Value = dgv_配線設定.Rows[newRow].Cells[0].Value;
 			}
 			catch (Exception ex)
 			{
 				Program.cDebugTools.OutputError(ex.Message);
-				num = 0;
+				result = 0;
 			}
-			return num;
+			return result;
 		}
 
 		/// <summary>
@@ -838,23 +838,23 @@ namespace RFIO_V100.Forms
 		/// </summary>
 		public int F00230_EventDel(string KataNameStr, string SoutiNameStr)
 		{
-			int num = 1;
-			int rowIndex2 = dGv1.CurrentCell.RowIndex;
+			int result = 1;
+			int rowIndex = dGv1.CurrentCell.RowIndex;
 			try
 			{
-				_ = dGv1["装置名称in", rowIndex2].Value.ToString();
-				_ = dGv1["端子名称in", rowIndex2].Value.ToString();
-				_ = Convert.ToUInt32(dGv1["出力端子MYNO", rowIndex2].Value);
-				_ = Convert.ToUInt32(dGv1["入力端子MYNO", rowIndex2].Value);
-				uint num2 = Convert.ToUInt32(dGv1["MYNO", rowIndex2].Value);
+				_ = dGv1["装置名称in", rowIndex].Value.ToString();
+				_ = dGv1["端子名称in", rowIndex].Value.ToString();
+				_ = Convert.ToUInt32(dGv1["出力端子MYNO", rowIndex].Value);
+				_ = Convert.ToUInt32(dGv1["入力端子MYNO", rowIndex].Value);
+				uint myNo = Convert.ToUInt32(dGv1["MYNO", rowIndex].Value);
 				for (int i = 0; i < dgv_配線設定.Rows.Count; i++)
 				{
 					_ = dgv_配線設定["名称", i].Value.ToString();
 					_ = dgv_配線設定["端子名称", i].Value.ToString();
-					string text = dgv_配線設定["配線設計_登録ID", i].Value.ToString();
+					string torokuId = dgv_配線設定["配線設計_登録ID", i].Value.ToString();
 					_ = Convert.ToUInt32(dgv_配線設定["相手端子", i].Value);
-					uint num3 = Convert.ToUInt32(dgv_配線設定["MYNO", i].Value);
-					if (text == "0" && num3 == num2)
+					uint rowMyNo = Convert.ToUInt32(dgv_配線設定["MYNO", i].Value);
+					if (torokuId == "0" && rowMyNo == myNo)
 					{
 						dgv_配線設定["型名", i].Value = "*";
 						dgv_配線設定["名称", i].Value = "*";
@@ -863,18 +863,18 @@ namespace RFIO_V100.Forms
 				}
 				if (Program.cDBOpretion.DataBase_Override("配線設計_設定", dgv_配線設定, 0, dgv_配線設定.Rows.Count, 0) == 0)
 				{
-					return num;
+					return result;
 				}
 				// Removing the row and appending an empty one keeps the grid's row count constant.
-				dGv1.Rows.RemoveAt(rowIndex2);
+				dGv1.Rows.RemoveAt(rowIndex);
 				dGv1.Rows.Add();
 			}
 			catch (Exception ex)
 			{
 				Program.cDebugTools.OutputError(ex.Message);
-				num = 0;
+				result = 0;
 			}
-			return num;
+			return result;
 		}
 
 		private void b_Return_Click(object sender, EventArgs e)
