@@ -342,10 +342,15 @@ namespace RFIO_V100.Class
 
             //Ioのタイプ
             int wkInt;
-            // Each entry line must have at least 36 comma-separated fields: fixed/free flag, type,
-            // equipment name, unit count, slot count, default label, then 30 direction values. The
-            // fixed indexes here and in the direction loop throw IndexOutOfRangeException on a
-            // shorter line, and nothing in Init catches it.
+            // An entry line has 36 comma-separated fields: fixed/free flag, type, equipment name,
+            // unit count, slot count, default label, then 30 direction values. Fields missing from
+            // a shorter line are read as blank.
+            if (strArry2.Length < 36)
+            {
+                string[] full = new string[36];
+                for (int k = 0; k < 36; k++) full[k] = (k < strArry2.Length) ? strArry2[k] : "";
+                strArry2 = full;
+            }
             if (Int32.TryParse(strArry2[0].Trim(), out wkInt) == false)
             {
                 // Every error message for an entry names it by field 0, which is the fixed/free

@@ -157,6 +157,14 @@ namespace RFIO.Tests.Shell
             Assert.Equal(new[] { "CTL-40" }, ini.m_ContList.ConvertAll(c => c.EquipName).ToArray());
             Assert.Equal(new[] { "TRM-16", "TRM-08" }, ini.m_TermList.ConvertAll(c => c.EquipName).ToArray());
             Assert.Equal(0, ini.GetType2("XX-99", ref kind, ref type));
+
+            // An entry line that stops after its last direction reads the missing ones as blank.
+            string dir2 = TempDir(false);
+            File.WriteAllText(Path.Combine(dir2, "Master.ini"), "[IO-FIX]\r\nDT_LIST=DT01\r\nDT01=1,8,TRM-08,1,1,端末機8,1,1,0,0\r\n");
+            ini = new Class_IniFile(dir2 + "\\", "Master.ini");
+            Assert.Equal(1, ini.Init());
+            Assert.Equal(1, ini.GetType("TRM-08", ref kind, ref fix, ref type, ref unit, ref slot, ref name, ref dir));
+            Assert.Equal(new[] { 1, 1, 0, 0, 255 }, new[] { dir[0], dir[1], dir[2], dir[3], dir[4] });
         }
     }
 }
