@@ -419,14 +419,13 @@ namespace RFIO_V100.Forms
                         }
 
                         // Bit field in column 8 has one bit per slot, taken in unit-then-slot
-                        // order. When a unit's first bit is clear, the whole unit is skipped after
-                        // shifting only one bit, so the bit positions for later units depend on
-                        // that.
+                        // order. When a unit's first bit is clear, the whole unit is skipped and
+                        // its slots' bits are passed over.
                         for (int Unit = 0; Unit < Unit_Max; Unit++)
                         {
                             if ((msb & slot_type) == 0)
                             {
-                                slot_type <<= 1;
+                                slot_type <<= Slot_Max;
                                 continue; //データが取れなければ 抜ける
                             }
                             else
