@@ -182,6 +182,7 @@ namespace RFIO_V100.Forms
             // showing 6 rows including that one, 5 rows are kept.
             int iAll = dgv.RowCount-1;
             int j = dgv.ColumnCount;
+            object[][] P_Old = this.masterDataSet.配線設計_設定.Rows.Cast<DataRow>().Select(r => r.ItemArray).ToArray();
 
             try
             {
@@ -337,6 +338,7 @@ namespace RFIO_V100.Forms
             catch (Exception e)
             {
                 Program.cDebugTools.OutputError(e.Message);
+                this.削除前に戻す(this.配線設計_設定BindingSource, this.masterDataSet.配線設計_設定, P_Old, this.配線設計_設定TableAdapter);
                 int iRet = 0;
                 return iRet;
             }
@@ -475,6 +477,7 @@ namespace RFIO_V100.Forms
         /// <returns>1:正常にデータベースから取り出し完了、０：異常終了</returns>
         public int 配線設計_設定_端子クリア(DataGridView dgv)
         {
+            object[][] P_Old = this.masterDataSet.配線設計_設定.Rows.Cast<DataRow>().Select(r => r.ItemArray).ToArray();
             try
             {
                 // The table is refilled first, so the snapshot below is taken from the database,
@@ -538,6 +541,7 @@ namespace RFIO_V100.Forms
             catch (Exception e)
             {
                 Program.cDebugTools.OutputError(e.Message);
+                this.削除前に戻す(this.配線設計_設定BindingSource, this.masterDataSet.配線設計_設定, P_Old, this.配線設計_設定TableAdapter);
                 int iRet = 0;
                 return iRet;
             }
@@ -607,7 +611,9 @@ namespace RFIO_V100.Forms
 
 
             // The table is emptied and saved before compacting, then refilled from dgv; any
-            // failure here propagates, since it is outside a try block.
+            // failure here propagates, since it is outside a try block. A value that cannot be
+            // stored while refilling puts the rows kept in P_Old back.
+            object[][] P_Old = this.masterDataSet.設定判断.Rows.Cast<DataRow>().Select(r => r.ItemArray).ToArray();
             uint ic1 = (uint)(this.設定判断DataGridView.RowCount - 1);
 
             for (int i = 0; i < ic1; i = i + 1)
@@ -647,6 +653,7 @@ namespace RFIO_V100.Forms
                         catch (Exception e)
                         {
                             Program.cDebugTools.OutputError(e.Message);
+                            this.削除前に戻す(this.設定判断BindingSource, this.masterDataSet.設定判断, P_Old, this.設定判断TableAdapter);
                             int iRet = 0;
                             return iRet;
                         }
@@ -723,6 +730,7 @@ namespace RFIO_V100.Forms
         {
             // Same sequence as the other writers: empty, save, compact, then add every dgv row
             // except the new-record row.
+            object[][] P_Old = this.masterDataSet.プロジェクト情報.Rows.Cast<DataRow>().Select(r => r.ItemArray).ToArray();
             uint ic1 = (uint)(this.プロジェクト情報DataGridView.RowCount - 1);
 
             for (int i = 0; i < ic1; i = i + 1)
@@ -755,6 +763,7 @@ namespace RFIO_V100.Forms
                     catch (Exception e)
                     {
                         Program.cDebugTools.OutputError(e.Message);
+                        this.削除前に戻す(this.プロジェクト情報BindingSource, this.masterDataSet.プロジェクト情報, P_Old, this.プロジェクト情報TableAdapter);
                         int iRet = 0;
                         return iRet;
                     }
@@ -880,6 +889,7 @@ namespace RFIO_V100.Forms
         /// <returns>1:正常にデータベースから取り出し完了、０：異常終了</returns>
         public int パターン_登録_Write(DataGridView dgv)
         {
+            object[][] P_Old = this.masterDataSet.パターン_登録.Rows.Cast<DataRow>().Select(r => r.ItemArray).ToArray();
             uint ic1 = (uint)(this.パターン_登録DataGridView.RowCount - 1);
 
             for (int i = 0; i < ic1; i = i + 1)
@@ -914,6 +924,7 @@ namespace RFIO_V100.Forms
                     {
 
                         Program.cDebugTools.OutputError(e.Message);
+                        this.削除前に戻す(this.パターン_登録BindingSource, this.masterDataSet.パターン_登録, P_Old, this.パターン_登録TableAdapter);
                         int iRet = 0;
                         return iRet;
                     }
@@ -940,6 +951,21 @@ namespace RFIO_V100.Forms
             }
 
             return 1;
+        }
+
+        /// <summary>
+        /// 書込みに失敗した時、テーブルを削除前の行に戻して保存する
+        /// </summary>
+        /// <param name="old">削除前にとっておいた各行の値</param>
+        private void 削除前に戻す(BindingSource bs, DataTable table, object[][] old, MasterDataSetTableAdapters.MasterTableAdapter adapter)
+        {
+            bs.CancelEdit();
+            table.RejectChanges();
+            foreach (object[] P_Row in old)
+            {
+                table.LoadDataRow(P_Row, LoadOption.Upsert);
+            }
+            adapter.Update(table);
         }
 
         /// <summary>

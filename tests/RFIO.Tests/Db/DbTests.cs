@@ -182,6 +182,9 @@ namespace RFIO.Tests.Db
                 DataGridView grid = new DataGridView();
                 Program.cDBOpretion.MakeDataGridViewColums("パターン_登録", ref grid);
                 Program.cFormDB.パターン_登録_Read(ref grid);
+                grid.Rows[2].Cells["DUTY"].Value = "x";     // a value the table cannot hold keeps the stored rows
+                Assert.Equal(0, Program.cFormDB.パターン_登録_Write(grid));
+                Assert.Equal(new[] { 50, 50, 50, 50 }, Read(tmp).Tables["パターン_登録"].Rows.Cast<DataRow>().Take(4).Select(r => (int)r["DUTY"]).ToArray());
                 grid.Rows[2].Cells["DUTY"].Value = 80;
                 Assert.Equal(1, Program.cFormDB.パターン_登録_Write(grid));
 
