@@ -2,7 +2,8 @@
 // not part of the product). It gives the three programs a serial port: socat makes a pty, links it as
 // the port name (e.g. COM7) in the current folder, and passes its bytes through this program's
 // stdin/stdout. Frames are answered from this program's own state: the module settings block (0x29
-// read, 0x2A write), the module model (0x7D) and the energy per radio channel (0x16). The parts of
+// read, 0x2A write), the module model (0x7D) and the energy per radio channel (0x16), also when they
+// come wrapped in a 55 AA frame with ID 2A (answered wrapped alike). The parts of
 // the other programs add their frames in their own files through the partial methods below.
 using System;
 using System.Collections.Generic;
@@ -143,7 +144,7 @@ namespace RfDevice
             }
         }
 
-        /// <summary>Reads the program's bytes and cuts them into 0F 5A frames (LEN = whole frame).</summary>
+        /// <summary>Reads the program's bytes and cuts them into 0F 5A frames (LEN = whole frame) and 55 AA frames (length low byte first).</summary>
         private void ReadLoop()
         {
             Stream from = m_Socat.StandardOutput.BaseStream;
@@ -156,14 +157,16 @@ namespace RfDevice
                 while (true)
                 {
                     int start = 0;
-                    while (start + 1 < buf.Count && !(buf[start] == 0x0F && buf[start + 1] == 0x5A)) start++;
+                    while (start + 1 < buf.Count && !(buf[start] == 0x0F && buf[start + 1] == 0x5A) && !(buf[start] == 0x55 && buf[start + 1] == 0xAA)) start++;
                     if (start > 0)
                     {
                         Log("skipped " + Hex(buf.Take(start).ToArray()));
                         buf.RemoveRange(0, start);
                     }
-                    if (buf.Count < 3 || buf.Count < buf[2]) break;
-                    int len = Math.Max((int)buf[2], 3);
+                    bool wrapped = buf.Count > 1 && buf[0] == 0x55;
+                    if (buf.Count < (wrapped ? 4 : 3)) break;
+                    int len = wrapped ? Math.Max(buf[2] | buf[3] << 8, 10) : Math.Max((int)buf[2], 3);
+                    if (buf.Count < len) break;
                     byte[] frame = buf.Take(len).ToArray();
                     buf.RemoveRange(0, len);
                     Log("<< " + Hex(frame));
@@ -180,8 +183,30 @@ namespace RfDevice
             Log("port closed by socat");
         }
 
+        /// <summary>The header of the 55 AA frame being answered, while one is: Reply wraps its answer alike.</summary>
+        private byte[] m_Wrap;
+
         private void Dispatch(byte[] f)
         {
+            if (f[0] == 0x55)
+            {
+                // 55 AA, total length, ID 2A, 70, frame no, header sum; one module command (0F 5A ...); CRC.
+                if (f[4] != 0x2A || f.Length < 8 + 13 + 2 || Crc(f, 0, f.Length - 2) != (f[f.Length - 2] | f[f.Length - 1] << 8))
+                {
+                    Log("no answer to 55 AA frame " + f[4].ToString("X2"));
+                    return;
+                }
+                m_Wrap = f.Take(8).ToArray();
+                try
+                {
+                    Dispatch(f.Skip(8).Take(f.Length - 10).ToArray());
+                }
+                finally
+                {
+                    m_Wrap = null;
+                }
+                return;
+            }
             bool handled = false;
             Frame001(f, ref handled);
             if (!handled) Frame002(f, ref handled);
@@ -214,7 +239,7 @@ namespace RfDevice
             }
         }
 
-        /// <summary>Module reply: 0F 5A LEN 00 seq FF FF FF FF, the request's destination, payload.</summary>
+        /// <summary>Module reply: 0F 5A LEN 00 seq FF FF FF FF, the request's destination, payload; inside a 55 AA frame when the request came in one.</summary>
         public void Reply(byte[] request, byte[] payload)
         {
             byte[] f = new byte[13 + payload.Length];
@@ -226,6 +251,20 @@ namespace RfDevice
             for (int i = 5; i < 9; i++) f[i] = 0xFF;
             Array.Copy(request, 5, f, 9, 4);
             Array.Copy(payload, 0, f, 13, payload.Length);
+            if (m_Wrap != null)
+            {
+                byte[] w = new byte[8 + f.Length + 2];
+                m_Wrap.CopyTo(w, 0);
+                w[2] = (byte)w.Length;
+                w[3] = (byte)(w.Length >> 8);
+                w[7] = 0;
+                for (int i = 0; i < 7; i++) w[7] += w[i];
+                f.CopyTo(w, 8);
+                ushort crc = Crc(w, 0, w.Length - 2);
+                w[w.Length - 2] = (byte)crc;
+                w[w.Length - 1] = (byte)(crc >> 8);
+                f = w;
+            }
             Send(f);
         }
 

@@ -959,9 +959,9 @@ namespace Wireless232c_SetupTool
             this.m_Com.DirctSend(this.SendRemote_cp, total_len);
             if (this.CmdRecv2(1) == 1)
             {
-                // In the wrapped reply the detect value sits at byte 8, the first byte after the
-                // outer header. For type 2 it is halved.
-                eDetect = this.m_Com.m_RecvBuf[8];
+                // In the wrapped reply the detect value sits at byte 21, offset 13 of the inner
+                // reply plus the 8-byte outer header. For type 2 it is halved.
+                eDetect = this.m_Com.m_RecvBuf[21];
                 if (this.m_H001_ZB24 == 2)
                 {
                     eDetect = (byte)(eDetect >> 1);

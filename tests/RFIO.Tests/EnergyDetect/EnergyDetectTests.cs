@@ -2,6 +2,7 @@ using System;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using Wireless232c_SetupTool;
@@ -67,6 +68,26 @@ namespace RFIO.Tests.EnergyDetect
             {
                 Scan(device, "ZB24");
                 Assert.Contains("settings 0f 07 " + others.Replace('-', ' '), device.Output);
+            }
+        }
+
+        [Fact]
+        public void WrappedCommandsReadTheModulesReplyInsideItsWrapping()
+        {
+            // The 55 AA forms of the module commands (Trs_Uart*), on the port that 接続 opened: the reply comes wrapped alike.
+            using (RfDeviceProcess device = new RfDeviceProcess("--energy", "24=11"))
+            {
+                Ui.Run(() =>
+                {
+                    global::EnergyDetect.Form1 main;
+                    FormEnergyDetect view = ShowView(out main);
+                    Open(view, device.PortPath);
+                    object trs = typeof(FormEnergyDetect).GetField("m_Trs", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(view);
+                    object[] args = { (byte)0 };
+                    Assert.Equal(1, (int)trs.GetType().GetMethod("Trs_UartSend16").Invoke(trs, args));
+                    Assert.Equal((byte)11, args[0]);
+                    main.Close();
+                });
             }
         }
 
