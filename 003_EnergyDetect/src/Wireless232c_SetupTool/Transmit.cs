@@ -461,12 +461,14 @@ namespace Wireless232c_SetupTool
             this.m_Com.DirctSend(this.SendRemote_cp, total_len);
             if (this.CmdRecv2(0) == 1)
             {
-                byte pos = (byte)(this.m_Com.m_RecvBuf[2] - 8);
+                // The wrapped reply adds the 8-byte outer header and the 2 CRC bytes to its length
+                // byte, so pos is moved back by 10 and the payload starts at 8 + 13.
+                byte pos = (byte)(this.m_Com.m_RecvBuf[2] - 8 - 2);
                 kind = (byte)(this.m_Com.m_RecvBuf[(int)(pos + 1)] >> 4 & 15);
-                byte count = (byte)(this.m_Com.m_RecvBuf[2] - 13);
+                byte count = (byte)(this.m_Com.m_RecvBuf[2] - 10 - 13);
                 for (int i = 0; i < (int)count; i++)
                 {
-                    Recv_cp[i] = this.m_Com.m_RecvBuf[i + 13];
+                    Recv_cp[i] = this.m_Com.m_RecvBuf[i + 8 + 13];
                 }
             }
             else

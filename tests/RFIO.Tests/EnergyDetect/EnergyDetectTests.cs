@@ -86,6 +86,12 @@ namespace RFIO.Tests.EnergyDetect
                     object[] args = { (byte)0 };
                     Assert.Equal(1, (int)trs.GetType().GetMethod("Trs_UartSend16").Invoke(trs, args));
                     Assert.Equal((byte)11, args[0]);
+                    // 0x7D's data: the settings block (23 bytes), then the module ID with the model nibble and the FW.
+                    byte[] data = new byte[31];
+                    args = new object[] { data, (byte)0 };
+                    Assert.Equal(1, (int)trs.GetType().GetMethod("Trs_UartSend7D", new[] { typeof(byte[]), typeof(byte).MakeByRefType() }).Invoke(trs, args));
+                    Assert.Equal((byte)8, args[1]);
+                    Assert.Equal("03-18-07-05-00-81-23-45", BitConverter.ToString(data, 0, 4) + "-" + BitConverter.ToString(data, 23, 4));
                     main.Close();
                 });
             }
