@@ -247,10 +247,10 @@ namespace Wireless232c_SetupTool
             }
             catch (Exception)
             {
-                // An exception shows a message and still returns 1, so callers treat the exchange
-                // as a success.
+                // An exception shows a message and returns 0, so callers treat the exchange as
+                // failed.
                 MessageBox.Show("大変申し訳ありません。\n\r 例外を検知しました。正常に動作出来ない可能性があります。", "エラーメッセージ", MessageBoxButtons.OK, MessageBoxIcon.Hand);
-                result = 1;
+                result = 0;
             }
             return result;
         }
@@ -290,7 +290,7 @@ namespace Wireless232c_SetupTool
             catch (Exception)
             {
                 MessageBox.Show("大変申し訳ありません。\n\r 例外を検知しました。正常に動作出来ない可能性があります。", "エラーメッセージ", MessageBoxButtons.OK, MessageBoxIcon.Hand);
-                result = 1;
+                result = 0;
             }
             return result;
         }
