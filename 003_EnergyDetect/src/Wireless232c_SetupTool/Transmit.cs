@@ -1056,7 +1056,7 @@ namespace Wireless232c_SetupTool
             catch (Exception)
             {
                 MessageBox.Show("大変申し訳ありません。\n\r 例外を検知しました。正常に動作出来ない可能性があります。", "エラーメッセージ", MessageBoxButtons.OK, MessageBoxIcon.Hand);
-                result = 1;
+                result = 0;
             }
             return result;
         }
@@ -1104,9 +1104,9 @@ namespace Wireless232c_SetupTool
             }
             catch (Exception)
             {
-                // An exception still returns 1, the same value as success.
+                // An exception returns 0, the same value as a failed exchange.
                 MessageBox.Show("大変申し訳ありません。\n\r 例外を検知しました。正常に動作出来ない可能性があります。", "エラーメッセージ", MessageBoxButtons.OK, MessageBoxIcon.Hand);
-                return 1;
+                return 0;
             }
             return 1;
         }
@@ -1155,7 +1155,7 @@ namespace Wireless232c_SetupTool
             catch (Exception)
             {
                 MessageBox.Show("大変申し訳ありません。\n\r 例外を検知しました。正常に動作出来ない可能性があります。", "エラーメッセージ", MessageBoxButtons.OK, MessageBoxIcon.Hand);
-                return 1;
+                return 0;
             }
             return 1;
         }

@@ -98,6 +98,23 @@ namespace RFIO.Tests.EnergyDetect
         }
 
         [Fact]
+        public void WrappedSettingsCommandsReportAFailedSendAsFailed()
+        {
+            // A Transmit made without a port fails on its first port call: 0xB9, 0x30 and 0x32 must say so.
+            Ui.Run(() =>
+            {
+                object trs = Activator.CreateInstance(typeof(Class_ComIF).Assembly.GetType("Wireless232c_SetupTool.Transmit"));
+                byte[] id = { 0x00, 0x81, 0x23, 0x45 };
+                using (Ui.Answerer answers = Ui.Answer(f => { f.DialogResult = DialogResult.OK; return true; }))
+                {
+                    Assert.Equal(0, (int)trs.GetType().GetMethod("CmdB9_UartSend").Invoke(trs, new object[] { new byte[256] }));
+                    Assert.Equal(0, (int)trs.GetType().GetMethod("Cmd30_UartSend").Invoke(trs, new object[] { id, (byte)3, (byte)2, (byte)0, (byte)0, (byte)3 }));
+                    Assert.Equal(0, (int)trs.GetType().GetMethod("Cmd32_UartSend").Invoke(trs, new object[] { id, id }));
+                }
+            });
+        }
+
+        [Fact]
         public void StopEndsTheScanAndClosingReleasesThePort()
         {
             using (RfDeviceProcess device = new RfDeviceProcess())
