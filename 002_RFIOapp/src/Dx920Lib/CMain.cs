@@ -4897,14 +4897,19 @@ namespace Dx920Lib
             while (WorkThread.IsAlive)
             {
                 MyThreadLock();
-
-                //トランスポートの受信処理
-                if (m_PortOpen == true)
+                try
                 {
-                    //IO状態変化収集
-                    m_transmit.Trs_ReciveCommand();
+                    //トランスポートの受信処理
+                    if (m_PortOpen == true)
+                    {
+                        //IO状態変化収集
+                        m_transmit.Trs_ReciveCommand();
+                    }
                 }
-                MyThreadRelease();
+                finally
+                {
+                    MyThreadRelease();
+                }
                 if (m_PortOpen == false)
                 {
                     break;

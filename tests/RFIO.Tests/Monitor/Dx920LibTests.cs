@@ -4,6 +4,7 @@ using System.Linq;
 using System.Text;
 using System.Text.RegularExpressions;
 using System.Threading;
+using System.Threading.Tasks;
 using Xunit;
 
 namespace RFIO.Tests.Monitor
@@ -118,6 +119,39 @@ namespace RFIO.Tests.Monitor
                 finally
                 {
                     lib.Close();
+                }
+            }
+        }
+
+        [Fact]
+        public void AnAnswerCutShortHoldsNoLock()
+        {
+            // A design message to a unit that never acknowledges: the dongle's 13-byte answer that it sent
+            // the message is all that comes, shorter than the header the receive thread waits for.
+            using (RfDeviceProcess device = new RfDeviceProcess("--absent", "AA-BB-CC-01"))
+            {
+                Dx920Lib.CMain lib = Connect(device);
+                Task close = null;
+                try
+                {
+                    byte[] message = new byte[21];
+                    message[0] = 0x55;
+                    message[1] = 0xAA;
+                    message[4] = 0x30;
+                    new byte[] { 0xAA, 0xBB, 0xCC, 0x01 }.CopyTo(message, 8);
+                    Assert.Equal(0, lib.Send(message, message.Length));
+                    Assert.True(Ui.WaitFor(() => device.Output.Contains("not acknowledged (absent)")));
+                    Thread.Sleep(300);
+
+                    close = Task.Run(() => lib.Close());
+                    Assert.True(close.Wait(5000), "Close waits for the receive thread's lock");
+                }
+                finally
+                {
+                    if (close == null)
+                    {
+                        lib.Close();
+                    }
                 }
             }
         }
