@@ -2792,6 +2792,10 @@ namespace Dx920Lib
                             header_cnt = (byte)(header_cnt + Size_c);
                             RecvSeq_uc = (byte)(RecvSeq_uc + 1);
                         }
+                        else
+                        {
+                            return len_sh;
+                        }
                         break;
                     case 3:
                         Size_c = Header_cp[2] - 13;
@@ -2816,7 +2820,7 @@ namespace Dx920Lib
                             RecvSeq_uc = 0;
                             return len_sh;
                         }
-                        break;
+                        return len_sh;
                 }
             }
             return len_sh;

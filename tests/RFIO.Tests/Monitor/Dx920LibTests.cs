@@ -143,6 +143,8 @@ namespace RFIO.Tests.Monitor
                     Assert.True(Ui.WaitFor(() => device.Output.Contains("not acknowledged (absent)")));
                     Thread.Sleep(300);
 
+                    int state = 0;
+                    Assert.True(Task.Run(() => lib.GetTermIO(1, ref state)).Wait(5000), "GetTermIO waits for the receive thread's lock");
                     close = Task.Run(() => lib.Close());
                     Assert.True(close.Wait(5000), "Close waits for the receive thread's lock");
                 }
