@@ -2178,7 +2178,7 @@ namespace Dx920Lib
                 throw new Exception("サイズ不正[endPos," + endPos.ToString() + "][buflen," + buffer.Length.ToString() + "]");
             }
 
-            IntPtr buf = System.Runtime.InteropServices.Marshal.AllocHGlobal(typeLen);
+            IntPtr buf = System.Runtime.InteropServices.Marshal.AllocHGlobal(Math.Max(typeLen, Marshal.SizeOf(typeof(T))));
 
             try
             {
