@@ -124,6 +124,7 @@ namespace Dx920Lib
                 this.m_com = _com; 
                 this.m_vir = _vir;
                 this.m_main = _main;
+                this.RfDeviceLink_st = _vir.RfDeviceLink_st;
                 Transmit_st.Seq_uc = TRS_RECV_EN;
             }
             public void Transmit_UnInit2()

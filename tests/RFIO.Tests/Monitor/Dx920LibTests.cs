@@ -124,6 +124,26 @@ namespace RFIO.Tests.Monitor
         }
 
         [Fact]
+        public void QueuedOutputsAreSent()
+        {
+            using (RfDeviceProcess device = new RfDeviceProcess())
+            {
+                Dx920Lib.CMain lib = Connect(device);
+                try
+                {
+                    // Unit 1, byte 2, bit 2 set: one entry (type 20, address, bit, number 0) after unit and count.
+                    lib.m_transmit.Trs_ScanningSave(0x41, 1, 2, 0x04, 0x20, 0);
+                    Assert.Equal(1, lib.m_transmit.Trs_ScanInPort_Send(0));
+                    Assert.True(Ui.WaitFor(() => Regex.IsMatch(device.Output, "<< 0f 5a 21 11 (.. ){9}55 aa 14 00 41 70 (.. ){6}01 01 20 02 04 00 ")));
+                }
+                finally
+                {
+                    lib.Close();
+                }
+            }
+        }
+
+        [Fact]
         public void AnAnswerCutShortHoldsNoLock()
         {
             // A design message to a unit that never acknowledges: the dongle's 13-byte answer that it sent
