@@ -1590,11 +1590,11 @@ namespace Dx920Lib
                                                     {
                                                         port_sel_uc = OutType_Convert((byte)(Adr_uc & (byte)0xC0), LinkLine_Out_st[Next_uc].OutType_uc);
                                                         Adr_uc2 = (byte)(RfDeviceLink_st[LinkLine_Out_st[Next_uc].JoinRFIO_uc].PortAdr_uc + LinkLine_Out_st[Next_uc].JoinAdr_uc);
-                                                        OutMask_uc = (byte)(LinkLine_Out_st[Index].JoinBit_uc & ~RmExt_OutMask_cp[Adr_uc2]);
-                                                        ExtIO_Port_Operation(Adr_uc2, LinkLine_Out_st[Index].JoinBit_uc, port_sel_uc);
+                                                        OutMask_uc = (byte)(LinkLine_Out_st[Next_uc].JoinBit_uc & ~RmExt_OutMask_cp[Adr_uc2]);
+                                                        ExtIO_Port_Operation(Adr_uc2, LinkLine_Out_st[Next_uc].JoinBit_uc, port_sel_uc);
                                                         if ((OutMask_uc != 0x00) && ((port_sel_uc & 0x0C) == 0x00))
                                                         { //ここでフラッシュへの端子変化を送信指定する
-                                                            Rmt_ScannigSave(LinkLine_Out_st[Index].JoinAdr_uc, LinkLine_Out_st[Index].JoinBit_uc, port_sel_uc);
+                                                            Rmt_ScannigSave(LinkLine_Out_st[Next_uc].JoinAdr_uc, LinkLine_Out_st[Next_uc].JoinBit_uc, port_sel_uc);
                                                             m_trns.Trs_ScanningSave(0x41, LinkLine_Out_st[(int)Next_uc].JoinRFIO_uc, LinkLine_Out_st[(int)Next_uc].JoinAdr_uc, LinkLine_Out_st[(int)Next_uc].JoinBit_uc, port_sel_uc , Pend_uc);
                                                             if (pdign != 0x00)
                                                             {

@@ -135,6 +135,19 @@ namespace RFIO.Tests.Monitor
                     lib.m_transmit.Trs_ScanningSave(0x41, 1, 2, 0x04, 0x20, 0);
                     Assert.Equal(1, lib.m_transmit.Trs_ScanInPort_Send(0));
                     Assert.True(Ui.WaitFor(() => Regex.IsMatch(device.Output, "<< 0f 5a 21 11 (.. ){9}55 aa 14 00 41 70 (.. ){6}01 01 20 02 04 00 ")));
+
+                    // Two link lines from input byte 0 bit 0 to unit 0 byte 1: bit 0, masked once it is set, and bit 1.
+                    Dx920Lib.CMain.Virtual_IO io = lib.m_virtual_io;
+                    io.LinkLine_Out_st[0] = new Dx920Lib.CMain.Virtual_IO.LINKLINE_OUT_ST { InAdr_uc = 0x80, InBit_uc = 0x01, JoinAdr_uc = 1, JoinBit_uc = 0x01, OutType_uc = 0x81 };
+                    io.LinkLine_Out_st[1] = new Dx920Lib.CMain.Virtual_IO.LINKLINE_OUT_ST { InAdr_uc = 0x80, InBit_uc = 0x01, JoinAdr_uc = 1, JoinBit_uc = 0x02, OutType_uc = 0x80 };
+                    io.LinkLine_Out_st[2].InAdr_uc = 0xFF;
+                    io.Inp_HighEdgeWrite(0, 0);
+                    for (int i = 0; i < 3; i++)
+                    {
+                        io.Remote_io_link_main();
+                    }
+                    Assert.Equal(1, lib.m_transmit.Trs_ScanInPort_Send(0));
+                    Assert.True(Ui.WaitFor(() => Regex.IsMatch(device.Output, "<< 0f 5a 25 11 (.. ){9}55 aa 18 00 41 70 (.. ){6}00 02 21 01 01 00 20 01 02 01 ")));
                 }
                 finally
                 {
