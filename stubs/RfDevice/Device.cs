@@ -24,6 +24,8 @@ namespace RfDevice
         public byte[] m_Id = { 0x00, 0x01, 0x23, 0x45 };
         /// <summary>Energy per radio channel (the channel byte written by 0x2A).</summary>
         public Dictionary<int, int> m_Energy = new Dictionary<int, int>();
+        /// <summary>Module commands left unanswered (--silent CC, the command in hex).</summary>
+        public List<byte> m_Silent = new List<byte>();
 
         private Process m_Socat;
         private Stream m_ToProgram;
@@ -55,6 +57,7 @@ namespace RfDevice
                     case "model": device.m_Model = Convert.ToInt32(value, 16); break;
                     case "id": device.m_Id = ParseId(value); break;
                     case "settings": ParseId(value).CopyTo(device.m_Settings, 0); break;
+                    case "silent": device.m_Silent.Add(Convert.ToByte(value, 16)); break;
                     case "energy":
                         foreach (string pair in value.Split(','))
                         {
@@ -211,6 +214,11 @@ namespace RfDevice
             Frame001(f, ref handled);
             if (!handled) Frame002(f, ref handled);
             if (handled) return;
+            if (m_Silent.Contains(f[3]))
+            {
+                Log("no answer to command " + f[3].ToString("X2") + " (silent)");
+                return;
+            }
             switch (f[3])
             {
                 case 0x7D:      // module data: settings block, module ID (model nibble in its 2nd byte), FW ID and version

@@ -2959,6 +2959,7 @@ namespace Dx920Lib
                 {
                     return Ret_i;
                 }
+                Ret_i = ERROR;
 
                 for (int i = 0; i < 10; i++)
                 {

@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.IO.Ports;
 using System.Linq;
 using System.Text;
 using System.Text.RegularExpressions;
@@ -119,6 +120,37 @@ namespace RFIO.Tests.Monitor
                 finally
                 {
                     lib.Close();
+                }
+            }
+        }
+
+        /// <summary>Dx920Lib on the stand-in's port, opened as Open opens it but without the module set-up.</summary>
+        private static Dx920Lib.CMain OnPort(RfDeviceProcess device)
+        {
+            Dx920Lib.CMain lib = new Dx920Lib.CMain();
+            lib.m_ComPort = new SerialPort(device.PortPath, 115200, Parity.None, 8, StopBits.One);
+            lib.m_ComPort.Open();
+            lib.m_PortOpen = true;
+            return lib;
+        }
+
+        [Fact]
+        public void DongleCommandsSendTheirDataAndFailUnanswered()
+        {
+            using (RfDeviceProcess device = new RfDeviceProcess())
+            using (RfDeviceProcess silent = new RfDeviceProcess("--silent", "2A"))
+            {
+                Dx920Lib.CMain lib = OnPort(device);
+                Dx920Lib.CMain unanswered = OnPort(silent);
+                try
+                {
+                    Assert.Equal(0, lib.Dongle_DefDataWrite());
+                    Assert.Equal(-1, unanswered.Dongle_DefDataWrite());
+                }
+                finally
+                {
+                    lib.Close();
+                    unanswered.Close();
                 }
             }
         }
