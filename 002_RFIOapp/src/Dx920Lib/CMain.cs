@@ -4448,7 +4448,7 @@ namespace Dx920Lib
                 obj._MessageID = 0xC8;
                 m_TmpBuf[0] = 0x55;
                 m_TmpBuf[1] = 0xAA;
-                m_TmpBuf[2] = 0x00; //仮定　後からCRC関数でキャリティ
+                m_TmpBuf[2] = 25; //最終的なバイト配列の長さ
                 m_TmpBuf[3] = 0x00;
                 m_TmpBuf[4] = obj._MessageID;
                 int idx = (int)m_SeqNo++;

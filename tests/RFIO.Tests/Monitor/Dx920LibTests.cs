@@ -241,6 +241,7 @@ namespace RFIO.Tests.Monitor
                     Dx920Lib.CMain.Com_Mon_AD_St ad = new Dx920Lib.CMain.Com_Mon_AD_St();
                     MonitorProject.ControllerId.CopyTo(ad._DeviceID, 0);
                     AfterReport(device, "48", () => Assert.Equal(0, lib.AD_MonitorStart(ad)));
+                    Assert.Matches("<< 0f 5a 26 11 .. 12 34 56 78 ff ff ff ff 55 aa 19 00 c8 ", device.Output);
                     AfterReport(device, "40", () => device.Command("cont 5 1"));
 
                     // The analog record came first; reading the I/O record must not lose it.
