@@ -2738,7 +2738,6 @@ namespace Dx920Lib
             Data_cp[2] = (byte)(Size_uc + 2);//MLENG
 
             Data_cp[7] = 0x00;
-            Data_cp[12] = 0x00;
             Data_cp[13] = 0x00;
             for (byte idx_uc = 0; idx_uc < 7; idx_uc++)
                 Data_cp[7] += Data_cp[idx_uc];
@@ -3812,6 +3811,7 @@ namespace Dx920Lib
                 m_TmpBuf[9] = _DstID[1];
                 m_TmpBuf[10] = _DstID[2];
                 m_TmpBuf[11] = _DstID[3];
+                m_TmpBuf[12] = 0x00;
        
                 byte getLen = MakePacket(m_TmpBuf);
 

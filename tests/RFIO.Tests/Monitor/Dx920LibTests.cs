@@ -144,6 +144,9 @@ namespace RFIO.Tests.Monitor
                 Dx920Lib.CMain unanswered = OnPort(silent);
                 try
                 {
+                    // Channel select goes out as a bare 55 AA packet, the channel in byte 12; the stand-in logs its bytes.
+                    Assert.Equal(0, lib.CommandSend_d8(5, MonitorProject.ControllerId));
+                    Assert.True(Ui.WaitFor(() => Regex.IsMatch(device.Output, " 55 aa 10 00 d8 70 .. .. 12 34 56 78 05 00 ")));
                     Assert.Equal(0, lib.Dongle_DefDataWrite());
                     Assert.Equal(-1, unanswered.Dongle_DefDataWrite());
                 }
