@@ -4677,7 +4677,7 @@ namespace Dx920Lib
 
                     for (int i = 0; i < 8; i++)
                     {
-                        _Date[i] = (byte)m_IoDataStock[RdPnt, 25 + i];
+                        _Date[i] = (byte)m_IoDataStock[RdPnt, 27 + i];
                     }
 
 
